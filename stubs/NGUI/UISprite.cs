@@ -1,0 +1,4 @@
+// Stand-in for NGUI's UISprite: a widget showing a sprite of an atlas.
+public class UISprite : UIWidget
+{
+}
