@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
+
+public class ItemClass
+{
+	static List<ItemClass> list;
+	public int Id;
+	public string Name;
+	public string localizedName;
+
+	public static List<ItemClass> List
+	{
+		get
+		{
+			if (list == null)
+			{
+				list = new List<ItemClass>();
+				foreach (XElement e in XElement.Load(Path.Combine(AppContext.BaseDirectory, "Data/Config/items.xml")).Elements("item"))
+				{
+					list.Add(new ItemClass { Id = (int)e.Attribute("id"), Name = (string)e.Attribute("name"), localizedName = (string)e.Attribute("localizedName") });
+				}
+			}
+			return list;
+		}
+	}
+
+	public static ItemClass GetForId(int _id)
+	{
+		return List.Find(c => c.Id == _id);
+	}
+}

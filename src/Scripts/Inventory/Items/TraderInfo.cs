@@ -1,0 +1,4 @@
+public class TraderInfo
+{
+	public static string CurrencyItem = "casinoCoin";
+}

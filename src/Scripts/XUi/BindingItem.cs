@@ -1,0 +1,4 @@
+public class BindingItem
+{
+	public string FieldName;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class OnDragEventArgs
+{
+	public Vector2 MousePositionDelta;
+}

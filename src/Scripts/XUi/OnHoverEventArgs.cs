@@ -1,0 +1,4 @@
+public class OnHoverEventArgs
+{
+	public bool IsOver;
+}

@@ -1,0 +1,4 @@
+public class OnScrollEventArgs
+{
+	public float Delta;
+}

@@ -1,0 +1,11 @@
+public struct Vector2i
+{
+	public int x;
+	public int y;
+
+	public Vector2i(int _x, int _y)
+	{
+		x = _x;
+		y = _y;
+	}
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+
+public abstract class XUiC_ItemStackGrid : XUiController
+{
+	protected List<XUiC_ItemStack> slots = new List<XUiC_ItemStack>();
+
+	protected abstract XUiC_ItemStack.StackLocationTypes StackLocation { get; }
+
+	public abstract ItemStack[] GetSlots();
+
+	protected abstract void UpdateBackend(ItemStack[] stackList);
+
+	public override void Init()
+	{
+		base.Init();
+		Children.ForEach(c => slots.Add(c as XUiC_ItemStack));
+		slots.RemoveAll(s => s == null);
+	}
+
+	public void SetStacks(ItemStack[] _stacks)
+	{
+		for (int i = 0; i < slots.Count; i++)
+		{
+			slots[i].ItemStack = i < _stacks.Length ? _stacks[i] : ItemStack.Empty;
+		}
+	}
+
+	public void AssembleLockSingleStack(ItemStack _stack)
+	{
+		XUiC_ItemStack slot = slots.Find(s => s.ItemStack == _stack);
+		if (slot != null)
+		{
+			XUi.Instance.AssembleItem.CurrentItemStackController = slot;
+		}
+	}
+}

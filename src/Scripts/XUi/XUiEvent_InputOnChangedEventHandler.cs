@@ -1,0 +1,1 @@
+public delegate void XUiEvent_InputOnChangedEventHandler(XUiController _sender, string _text);

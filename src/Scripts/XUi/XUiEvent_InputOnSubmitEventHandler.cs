@@ -1,0 +1,1 @@
+public delegate void XUiEvent_InputOnSubmitEventHandler(XUiController _sender, string _text);

@@ -1,0 +1,1 @@
+public delegate void XUiEvent_OnDragEventHandler(XUiController _sender, OnDragEventArgs _e);

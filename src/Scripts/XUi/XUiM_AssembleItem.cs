@@ -1,0 +1,5 @@
+public class XUiM_AssembleItem
+{
+	public ItemStack CurrentItem;
+	public XUiC_ItemStack CurrentItemStackController;
+}

@@ -1,0 +1,3 @@
+public class XUiV_Button : XUiView
+{
+}

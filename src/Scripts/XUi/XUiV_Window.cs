@@ -1,0 +1,4 @@
+public class XUiV_Window : XUiView
+{
+	public Vector2i Position { get; set; }
+}
