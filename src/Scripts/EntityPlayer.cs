@@ -1,0 +1,6 @@
+public class EntityPlayer
+{
+	public int entityId;
+	public string EntityName;
+	public int Score;
+}

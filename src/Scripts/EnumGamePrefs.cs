@@ -1,0 +1,7 @@
+public enum EnumGamePrefs
+{
+	GameName,
+	ConnectToServerIP,
+	ConnectToServerPort,
+	DebugMenuEnabled
+}

@@ -1,0 +1,7 @@
+public enum EnumGameStats
+{
+	GameState,
+	TimeLimitThisRound,
+	AirDropMarker,
+	IsTeleportEnabled
+}

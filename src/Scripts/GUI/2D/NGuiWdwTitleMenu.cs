@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class NGuiWdwTitleMenu : MonoBehaviour
+{
+	public static EnumNGUIWindow ReturnToWindow;
+}

@@ -1,0 +1,4 @@
+public interface IGamePrefsChangedListener
+{
+	void OnGamePrefChanged(EnumGamePrefs _gamePrefEnum);
+}
