@@ -15,7 +15,7 @@ public class Host
 		EngineLoop.Reset();
 		AddCommand("frame", a => RunFrames(a.Length > 0 ? int.Parse(a[0]) : 1));
 		AddCommand("mouse", a => Mouse(Float(a[0]), Float(a[1])));
-		AddCommand("click", a => Send(a[0], "OnClick", null));
+		AddCommand("click", a => Click(a[0]));
 		AddCommand("type", a => Type(a[0], a.Length > 1 ? a[1] : ""));
 		AddCommand("submit", a => Submit(a[0]));
 		AddCommand("key", a => Key((KeyCode)Enum.Parse(typeof(KeyCode), a[0]), a.Length < 2 || a[1] == "down"));
@@ -28,6 +28,7 @@ public class Host
 		AddShow(o => o is GameObject ? (((GameObject)o).activeInHierarchy ? "active" : "inactive") : null);
 		AddResolver(FindObject);
 		WidgetScene.Build(this);
+		XUiScene.Build(this);
 		log.Clear();
 	}
 
@@ -133,9 +134,17 @@ public class Host
 		return RunFrames(1);
 	}
 
-	string Send(string _path, string _message, object _arg)
+	string Click(string _path)
 	{
-		Find(_path).SendMessage(_message, _arg);
+		object target = Resolve(_path);
+		if (target is XUiController)
+		{
+			((XUiController)target).Pressed(0);
+		}
+		else
+		{
+			Find(_path).SendMessage("OnClick", null);
+		}
 		return RunFrames(1);
 	}
 
@@ -151,6 +160,11 @@ public class Host
 
 	string Type(string _path, string _text)
 	{
+		if (Resolve(_path) is XUiC_TextInput)
+		{
+			((XUiC_TextInput)Resolve(_path)).Typed(_text);
+			return RunFrames(1);
+		}
 		UIInput input = Input(_path);
 		if (input.enabled)
 		{
@@ -161,7 +175,14 @@ public class Host
 
 	string Submit(string _path)
 	{
-		Input(_path).Submit();
+		if (Resolve(_path) is XUiC_TextInput)
+		{
+			((XUiC_TextInput)Resolve(_path)).Submitted();
+		}
+		else
+		{
+			Input(_path).Submit();
+		}
 		return RunFrames(1);
 	}
 

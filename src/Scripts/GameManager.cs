@@ -14,6 +14,7 @@ public class GameManager : MonoBehaviour
 	{
 		Instance = this;
 		windowManager = gameObject.AddComponent<GUIWindowManager>();
+		gameObject.AddComponent<XUi>();
 		GameStats.Set(EnumGameStats.GameState, 0);
 	}
 

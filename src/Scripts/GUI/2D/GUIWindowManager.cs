@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class GUIWindowManager : MonoBehaviour
@@ -6,6 +7,10 @@ public class GUIWindowManager : MonoBehaviour
 	public void Open(string _windowName, bool _modal, bool _notEscClosable, bool _c = false)
 	{
 		Transform window = getWindow(_windowName);
+		if (XUi.Instance != null && XUi.Instance.Open(_windowName))
+		{
+			return;
+		}
 		if (window != null)
 		{
 			window.gameObject.SetActive(true);
@@ -15,6 +20,10 @@ public class GUIWindowManager : MonoBehaviour
 
 	public void Close(string _windowName)
 	{
+		if (XUi.Instance != null && XUi.Instance.Close(_windowName))
+		{
+			return;
+		}
 		if (IsWindowOpen(_windowName))
 		{
 			Transform window = getWindow(_windowName);
@@ -26,13 +35,23 @@ public class GUIWindowManager : MonoBehaviour
 	public bool IsWindowOpen(string _windowName)
 	{
 		Transform window = getWindow(_windowName);
+		XUiWindowGroup group;
+		if (XUi.Instance != null && XUi.Instance.WindowGroups.TryGetValue(_windowName, out group))
+		{
+			return group.isShowing;
+		}
 		return window != null && window.gameObject.activeSelf;
 	}
 
 	public bool CloseAllOpenWindows()
 	{
 		bool closed = false;
-		foreach (string name in Enum.GetNames(typeof(EnumNGUIWindow)))
+		List<string> names = new List<string>(Enum.GetNames(typeof(EnumNGUIWindow)));
+		if (XUi.Instance != null)
+		{
+			names.AddRange(XUi.Instance.WindowGroups.Keys);
+		}
+		foreach (string name in names)
 		{
 			if (IsWindowOpen(name))
 			{
