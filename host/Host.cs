@@ -28,6 +28,7 @@ public class Host
 		AddShow(o => o is GameObject ? (((GameObject)o).activeInHierarchy ? "active" : "inactive") : null);
 		AddResolver(FindObject);
 		WidgetScene.Build(this);
+		ShellScene.Build(this);
 		log.Clear();
 	}
 
