@@ -3,10 +3,10 @@ public static class XUiScene
 	public static void Build(Host _host)
 	{
 		_host.AddResolver(Resolve);
-		_host.AddShow(o => o is XUiWindowGroup ? (((XUiWindowGroup)o).isShowing ? "open" : "closed") : null);
-		_host.AddShow(o => o is XUiC_TextInput ? ((XUiC_TextInput)o).Text : null);
-		_host.AddShow(o => o is XUiController && ((XUiController)o).ViewComponent is XUiV_Label ? ((XUiV_Label)((XUiController)o).ViewComponent).Text : null);
 		_host.AddShow(o => o is XUiController ? (((XUiController)o).ViewComponent.UiTransform.gameObject.activeInHierarchy ? "visible" : "hidden") : null);
+		_host.AddShow(o => o is XUiController && ((XUiController)o).ViewComponent is XUiV_Label ? ((XUiV_Label)((XUiController)o).ViewComponent).Text : null);
+		_host.AddShow(o => o is XUiC_TextInput ? ((XUiC_TextInput)o).Text : null);
+		_host.AddShow(o => o is XUiWindowGroup ? (((XUiWindowGroup)o).isShowing ? "open" : "closed") : null);
 		_host.AddCommand("item", a => Item(a));
 	}
 
