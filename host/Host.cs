@@ -20,6 +20,9 @@ public class Host
 		AddCommand("submit", a => Submit(a[0]));
 		AddCommand("key", a => Key((KeyCode)Enum.Parse(typeof(KeyCode), a[0]), a.Length < 2 || a[1] == "down"));
 		AddCommand("scroll", a => Scroll(a));
+		AddCommand("rightclick", a => RightClick(a[0]));
+		AddCommand("hover", a => Hover(a[0], a[1] == "on"));
+		AddCommand("drag", a => Drag(Control(a[0]), Float(a[1]), Float(a[2]), a.Length > 3 ? int.Parse(a[3]) : 0));
 		AddCommand("show", a => Show(a[0]));
 		AddShow(o => o is UILabel ? ((UILabel)o).text : null);
 		AddShow(o => o is UIInput ? ((UIInput)o).value + (((UIInput)o).enabled ? "" : " (disabled)") : null);
@@ -197,8 +200,51 @@ public class Host
 		return RunFrames(1);
 	}
 
+	XUiController Control(string _path)
+	{
+		XUiController control = Resolve(_path) as XUiController;
+		if (control == null)
+		{
+			throw new HostException("no XUi control " + _path);
+		}
+		return control;
+	}
+
+	string RightClick(string _path)
+	{
+		Control(_path).Pressed(1);
+		return RunFrames(1);
+	}
+
+	string Hover(string _path, bool _over)
+	{
+		object target = Resolve(_path);
+		if (target is XUiController)
+		{
+			((XUiController)target).Hovered(_over);
+		}
+		else
+		{
+			Find(_path).SendMessage("OnHover", _over);
+		}
+		return RunFrames(1);
+	}
+
+	string Drag(XUiController _control, float _dx, float _dy, int _button)
+	{
+		UnityEngine.Input.SetMouseButton(_button, true);
+		_control.Dragged(new Vector2(_dx, _dy));
+		UnityEngine.Input.SetMouseButton(_button, false);
+		return RunFrames(1);
+	}
+
 	string Scroll(string[] _args)
 	{
+		if (_args.Length > 1 && Resolve(_args[0]) is XUiController)
+		{
+			((XUiController)Resolve(_args[0])).Scrolled(Float(_args[1]));
+			return RunFrames(1);
+		}
 		if (_args.Length > 1)
 		{
 			Vector3 p = Find(_args[0]).transform.position;
