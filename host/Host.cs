@@ -10,8 +10,15 @@ public class Host
 	readonly List<Func<string, object>> resolvers = new List<Func<string, object>>();
 	readonly List<string> log = new List<string>();
 
+	static Host current;
+
 	public Host()
 	{
+		if (current == null)
+		{
+			global::Log.LogCallbacks += l => current.Log(l);
+		}
+		current = this;
 		EngineLoop.Reset();
 		AddCommand("frame", a => RunFrames(a.Length > 0 ? int.Parse(a[0]) : 1));
 		AddCommand("mouse", a => Mouse(Float(a[0]), Float(a[1])));
