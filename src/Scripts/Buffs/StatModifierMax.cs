@@ -1,0 +1,4 @@
+public class StatModifierMax : StatModifier
+{
+	public float Value;
+}

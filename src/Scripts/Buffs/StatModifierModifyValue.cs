@@ -1,0 +1,4 @@
+public class StatModifierModifyValue : StatModifier
+{
+	public float Value;
+}

@@ -1,0 +1,4 @@
+public class StatModifierMulValue : StatModifier
+{
+	public float Value;
+}

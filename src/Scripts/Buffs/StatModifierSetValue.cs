@@ -1,0 +1,4 @@
+public class StatModifierSetValue : StatModifier
+{
+	public float Value;
+}

@@ -1,0 +1,5 @@
+public class StatModifierValueOT : StatModifier
+{
+	public float Value;
+	public float Frequency;
+}
