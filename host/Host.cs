@@ -40,6 +40,7 @@ public class Host
 		WidgetScene.Build(this);
 		ShellScene.Build(this);
 		XUiScene.Build(this);
+		BuffScene.Build(this);
 		log.Clear();
 	}
 

@@ -10,7 +10,7 @@ public class BuffTests
 		Assert.Equal("InfoPopup: Coffee\nDuration: 60 seconds\nTime left: 60 seconds\n\nStamina: Boosts maximum Stamina by 25%Movement Speed: 10% of currentA hot cup keeps you awake.\n", host.Run("startgame", "buff Coffee", "hover HUD/Coffee on", "show InfoPopup"));
 		Assert.Contains("Time left: 59 seconds", host.Run("frame 50", "show InfoPopup"));
 		Assert.Equal("InfoPopup: hidden", host.Run("hover HUD/Coffee off", "show InfoPopup"));
-		host.Run("buff WellFed", "hover HUD/WellFed on");
+		Assert.StartsWith("InfoPopup: WellFed", host.Run("buff WellFed", "hover HUD/WellFed on", "show InfoPopup"));
 		host.Find("HUD/WellFed").SetActive(false);
 		Assert.Equal("InfoPopup: hidden", host.Run("show InfoPopup"));
 		Time.deltaTime = 1f;

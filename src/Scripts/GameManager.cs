@@ -23,6 +23,10 @@ public class GameManager : MonoBehaviour
 		if (!paused)
 		{
 			gameStateManager.Update(Time.deltaTime);
+			if (World != null)
+			{
+				World.GetLocalPlayer().RunBuffs(Time.deltaTime);
+			}
 		}
 	}
 
