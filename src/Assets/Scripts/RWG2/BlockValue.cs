@@ -1,0 +1,4 @@
+public struct BlockValue
+{
+	public string Name;
+}

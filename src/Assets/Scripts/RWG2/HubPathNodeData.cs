@@ -1,0 +1,7 @@
+namespace RWG2
+{
+	public class HubPathNodeData
+	{
+		public HubCell.HubPathNode[] HubPathNodes;
+	}
+}

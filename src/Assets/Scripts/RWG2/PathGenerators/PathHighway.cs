@@ -1,0 +1,6 @@
+namespace RWG2.PathGenerators
+{
+	public class PathHighway : PathAbstract
+	{
+	}
+}

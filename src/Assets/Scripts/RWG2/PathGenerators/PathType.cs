@@ -1,0 +1,8 @@
+namespace RWG2.PathGenerators
+{
+	public enum PathType
+	{
+		Highway,
+		Foot
+	}
+}

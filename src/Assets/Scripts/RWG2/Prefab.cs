@@ -1,0 +1,6 @@
+public class Prefab
+{
+	public Vector3i size;
+
+	public int rotationToFaceNorth;
+}
