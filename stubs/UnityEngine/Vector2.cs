@@ -1,4 +1,6 @@
 // Stand-in for the Unity engine's Vector2.
+using System;
+
 namespace UnityEngine
 {
 	public struct Vector2
@@ -40,6 +42,11 @@ namespace UnityEngine
 		public static Vector2 right
 		{
 			get { return new Vector2(1f, 0f); }
+		}
+
+		public float magnitude
+		{
+			get { return (float)Math.Sqrt(x * x + y * y); }
 		}
 
 		public static Vector2 operator +(Vector2 _a, Vector2 _b)

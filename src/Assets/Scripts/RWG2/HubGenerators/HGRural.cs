@@ -38,7 +38,7 @@ namespace RWG2.HubGenerators
             blockSize = Vector2.one;
             hubSizeInCityBlocks = new Vector2(random.NextInt((int)hubCell.HubRule.WidthMinMax.x
                         , (int)hubCell.HubRule.WidthMinMax.y),
-                random.NextInt((int)hubCell.HubRule.HeightMinMax.y,
+                random.NextInt((int)hubCell.HubRule.HeightMinMax.x,
                     (int)hubCell.HubRule.HeightMinMax.y));
             pathWidth = (hubCell.HubRule.PathRadius * 2);
             pathMaterial = hubCell.HubRule.PathMaterial;

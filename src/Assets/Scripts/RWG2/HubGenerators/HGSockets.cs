@@ -40,7 +40,7 @@ namespace RWG2.HubGenerators
         {
             blockSize = Vector2.one;
             hubSizeInCityBlocks = new Vector2(random.NextInt((int)hubCell.HubRule.WidthMinMax.x, (int)hubCell.HubRule.WidthMinMax.y),
-                random.NextInt((int)hubCell.HubRule.HeightMinMax.y, (int)hubCell.HubRule.HeightMinMax.y));
+                random.NextInt((int)hubCell.HubRule.HeightMinMax.x, (int)hubCell.HubRule.HeightMinMax.y));
             pathWidth = hubCell.HubRule.PathRadius * 2f;
             pathMaterial = hubCell.HubRule.PathMaterial;
             BoundingBox = new Rect(position, new Vector2(198f, 198f));
@@ -83,6 +83,7 @@ namespace RWG2.HubGenerators
                     };
                 }
             }
+            Generate();
         }
 
         private void Generate()
