@@ -1,5 +1,7 @@
 public struct Vector2i
 {
+	public static readonly Vector2i zero;
+
 	public int x;
 	public int y;
 
