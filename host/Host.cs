@@ -13,14 +13,15 @@ public class Host
 	public Host()
 	{
 		EngineLoop.Reset();
+		global::Log.Listener = Log;
 		AddCommand("frame", a => RunFrames(a.Length > 0 ? int.Parse(a[0]) : 1));
 		AddCommand("mouse", a => Mouse(Float(a[0]), Float(a[1])));
-		AddCommand("click", a => Click(a[0]));
+		AddCommand("click", a => Click(a[0], 0));
 		AddCommand("type", a => Type(a[0], a.Length > 1 ? a[1] : ""));
 		AddCommand("submit", a => Submit(a[0]));
 		AddCommand("key", a => Key((KeyCode)Enum.Parse(typeof(KeyCode), a[0]), a.Length < 2 || a[1] == "down"));
 		AddCommand("scroll", a => Scroll(a));
-		AddCommand("rightclick", a => RightClick(a[0]));
+		AddCommand("rightclick", a => Click(a[0], 1));
 		AddCommand("hover", a => Hover(a[0], a[1] == "on"));
 		AddCommand("drag", a => Drag(Control(a[0]), Float(a[1]), Float(a[2]), a.Length > 3 ? int.Parse(a[3]) : 0));
 		AddCommand("show", a => Show(a[0]));
@@ -33,6 +34,7 @@ public class Host
 		WidgetScene.Build(this);
 		ShellScene.Build(this);
 		XUiScene.Build(this);
+		ContextMenuScene.Build(this);
 		log.Clear();
 	}
 
@@ -138,16 +140,36 @@ public class Host
 		return RunFrames(1);
 	}
 
-	string Click(string _path)
+	string Click(string _path, int _button)
 	{
 		object target = Resolve(_path);
 		if (target is XUiController)
 		{
-			((XUiController)target).Pressed(0);
+			((XUiController)target).Pressed(_button);
+			return RunFrames(1);
 		}
-		else
+		GameObject hit = Find(_path);
+		if (hit.GetComponent<Collider>() != null)
 		{
-			Find(_path).SendMessage("OnClick", null);
+			UnityEngine.Input.mousePosition = hit.transform.position;
+			hit = UICamera.Raycast(UnityEngine.Input.mousePosition) ? UICamera.lastHit.collider.gameObject : null;
+		}
+		bool slot = _button == 1 && hit != null && hit.GetComponent<NGuiDragAndDropItem>() != null;
+		foreach (bool down in new[] { true, false })
+		{
+			UnityEngine.Input.SetMouseButton(_button, down);
+			if (hit != null)
+			{
+				hit.SendMessage("OnPress", down);
+				if (slot)
+				{
+					hit.SendMessage(UIDragAndDropManager.SMMOnRightClick, down);
+				}
+			}
+		}
+		if (hit != null && _button == 0)
+		{
+			hit.SendMessage("OnClick", null);
 		}
 		return RunFrames(1);
 	}
@@ -208,12 +230,6 @@ public class Host
 			throw new HostException("no XUi control " + _path);
 		}
 		return control;
-	}
-
-	string RightClick(string _path)
-	{
-		Control(_path).Pressed(1);
-		return RunFrames(1);
 	}
 
 	string Hover(string _path, bool _over)

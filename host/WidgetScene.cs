@@ -21,8 +21,8 @@ public static class WidgetScene
 		GameObject camera = Add("UICamera", null, Screen.width / 2f, Screen.height / 2f);
 		UICamera.currentCamera = camera.AddComponent<Camera>();
 		camera.AddComponent<UICamera>();
-		CountInput(_host, "CountInput", 10, 1);
-		CountInput(_host, "CountInputEmpty", 0, 0);
+		CountInput(_host, "CountInput", 10, 1, 100f);
+		CountInput(_host, "CountInputEmpty", 0, 0, 200f);
 		GameObject panel = Add("ScrollPanel", null, 560f, 360f);
 		UIDraggablePanel draggable = panel.AddComponent<UIDraggablePanel>();
 		UIScrollBar bar = Add("ScrollBar", panel.transform, 110f, 0f).AddComponent<UIScrollBar>();
@@ -46,9 +46,9 @@ public static class WidgetScene
 		_host.RunFrames(1);
 	}
 
-	static void CountInput(Host _host, string _name, int _max, int _initial)
+	static void CountInput(Host _host, string _name, int _max, int _initial, float _y)
 	{
-		GameObject root = Add(_name, null, 300f, 100f);
+		GameObject root = Add(_name, null, 300f, _y);
 		AddBox<UIButton>(Add("SubtractButton", root.transform, -40f, 0f), 20f, 20f);
 		AddBox<UIButton>(Add("AddButton", root.transform, 40f, 0f), 20f, 20f);
 		UIInput input = AddBox<UIInput>(Add("InputField", root.transform, 0f, 0f), 50f, 20f);

@@ -30,6 +30,11 @@ public static class XUiScene
 		return window.GetChildById(parts[1]);
 	}
 
+	static ItemValue Value(ItemClass _item, int _quality)
+	{
+		return new ItemValue { type = _item.Id, Quality = _quality, MaxUseTimes = _item.MaxUseTimes, Parts = System.Array.ConvertAll(_item.Parts, p => Value(ItemClass.GetForId(p), _quality)) };
+	}
+
 	static string Item(string[] _args)
 	{
 		ItemClass item = ItemClass.List.Find(c => c.Name == _args[1]);
@@ -37,7 +42,8 @@ public static class XUiScene
 		{
 			throw new HostException("no item " + _args[1]);
 		}
-		ItemValue value = new ItemValue { type = item.Id, Quality = _args.Length > 3 ? int.Parse(_args[3]) : 0, UseTimes = _args.Length > 4 ? Host.Float(_args[4]) : 0f };
+		ItemValue value = Value(item, _args.Length > 3 ? int.Parse(_args[3]) : 0);
+		value.UseTimes = _args.Length > 4 ? Host.Float(_args[4]) : 0f;
 		ItemStack[] stacks = (ItemStack[])XUi.Instance.PlayerInventory.GetBackpackItemStacks().Clone();
 		stacks[int.Parse(_args[0])] = new ItemStack(value, int.Parse(_args[2]));
 		XUi.Instance.PlayerInventory.SetBackpackItemStacks(stacks);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Camera: while enabled it renders each frame, then calls OnPostRender on its object.
+// Stand-in for the Unity engine's Camera: while enabled it renders each frame (into its target texture when set), then calls OnPostRender on its object.
 namespace UnityEngine
 {
 	public class Camera : Behaviour
@@ -6,5 +6,7 @@ namespace UnityEngine
 		public float fieldOfView { get; set; } = 60f;
 
 		public float farClipPlane { get; set; } = 1000f;
+
+		public RenderTexture targetTexture { get; set; }
 	}
 }

@@ -41,7 +41,8 @@ public class XUi : MonoBehaviour
 				view = new XUiV_Label { Text = text, binding = text.StartsWith("{") ? text.Trim('{', '}') : null };
 				break;
 			case "texture":
-				view = new XUiV_Texture();
+				string[] size = ((string)_e.Attribute("size") ?? "0,0").Split(',');
+				view = new XUiV_Texture { Size = new Vector2i(int.Parse(size[0]), int.Parse(size[1])) };
 				break;
 			case "button":
 				view = new XUiV_Button();
@@ -102,6 +103,12 @@ public class XUi : MonoBehaviour
 	public static bool IsGameRunning()
 	{
 		return GameStats.GetInt(EnumGameStats.GameState) == 2;
+	}
+
+	public static float GetPixelRatioFactor()
+	{
+		UIRoot root = (UIRoot)FindObjectOfType(typeof(UIRoot));
+		return root != null ? root.pixelSizeAdjustment : 1f;
 	}
 
 	public XUiV_Window GetWindow(string _name)

@@ -27,6 +27,17 @@ public class XUiC_ItemStack : XUiController
 		}
 	}
 
+	protected override void OnPressed(OnPressEventArgs _e)
+	{
+		base.OnPressed(_e);
+		if (!itemStack.IsEmpty() && itemStack.itemValue.Parts.Length > 0)
+		{
+			XUi.Instance.AssembleItem.CurrentItem = itemStack;
+			XUi.Instance.AssembleItem.CurrentItemStackController = this;
+			GameManager.Instance.windowManager.Open(XUiC_AssembleWindowGroup.ID, true, false);
+		}
+	}
+
 	void Show()
 	{
 		((XUiV_Label)ViewComponent).Text = (selected ? "*" : "") + (itemStack.IsEmpty() ? "" : ItemClass.GetForId(itemStack.itemValue.type).Name + " x" + itemStack.count);

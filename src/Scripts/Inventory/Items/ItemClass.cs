@@ -9,6 +9,10 @@ public class ItemClass
 	public int Id;
 	public string Name;
 	public string localizedName;
+	public string MeshFile;
+	public DataItem<string> CustomIcon;
+	public int MaxUseTimes;
+	public int[] Parts;
 
 	public static List<ItemClass> List
 	{
@@ -19,11 +23,16 @@ public class ItemClass
 				list = new List<ItemClass>();
 				foreach (XElement e in XElement.Load(Path.Combine(AppContext.BaseDirectory, "Data/Config/items.xml")).Elements("item"))
 				{
-					list.Add(new ItemClass { Id = (int)e.Attribute("id"), Name = (string)e.Attribute("name"), localizedName = (string)e.Attribute("localizedName") });
+					list.Add(new ItemClass { Id = (int)e.Attribute("id"), Name = (string)e.Attribute("name"), localizedName = (string)e.Attribute("localizedName"), MeshFile = (string)e.Attribute("meshFile"), MaxUseTimes = (int?)e.Attribute("maxUses") ?? 0, Parts = Array.ConvertAll(((string)e.Attribute("parts") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries), int.Parse) });
 				}
 			}
 			return list;
 		}
+	}
+
+	public string GetIconName()
+	{
+		return Name;
 	}
 
 	public static ItemClass GetForId(int _id)

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+public class CraftDataHolder : Dictionary<string, object>
+{
+	public void Reset()
+	{
+		Clear();
+	}
+}

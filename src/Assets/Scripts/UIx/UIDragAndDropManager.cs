@@ -1,0 +1,4 @@
+public static class UIDragAndDropManager
+{
+	public const string SMMOnRightClick = "OnRightClick";
+}

@@ -1,0 +1,4 @@
+public static class XUiC_CraftingWindowGroup
+{
+	public static string ID = "crafting";
+}

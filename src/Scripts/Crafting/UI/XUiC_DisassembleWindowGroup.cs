@@ -1,0 +1,4 @@
+public static class XUiC_DisassembleWindowGroup
+{
+	public static string ID = "disassemble";
+}

@@ -1,0 +1,4 @@
+public class DataItem<T>
+{
+	public T Value;
+}
