@@ -2,27 +2,15 @@ using System;
 
 public static class Log
 {
-	public static event Action<string> LogCallbacks;
+	public static Action<string> Listener = Console.Error.WriteLine;
 
-	public static void Out(string _format, params object[] _args)
+	public static void Out(string _line)
 	{
-		Write("INF " + string.Format(_format, _args));
+		Listener(_line);
 	}
 
 	public static void Warning(string _format, params object[] _args)
 	{
-		Write("WRN " + string.Format(_format, _args));
-	}
-
-	static void Write(string _line)
-	{
-		if (LogCallbacks != null)
-		{
-			LogCallbacks(_line);
-		}
-		else
-		{
-			Console.Error.WriteLine(_line);
-		}
+		Out("WRN " + string.Format(_format, _args));
 	}
 }
