@@ -38,8 +38,10 @@ public class Host
 		AddShow(o => o is GameObject ? (((GameObject)o).activeInHierarchy ? "active" : "inactive") : null);
 		AddResolver(FindObject);
 		WidgetScene.Build(this);
+		MapScene.AddAssets();
 		ShellScene.Build(this);
 		XUiScene.Build(this);
+		MapScene.Build(this);
 		log.Clear();
 	}
 

@@ -1,4 +1,11 @@
 // Stand-in for NGUI's UISprite: a widget showing a sprite of an atlas.
+using UnityEngine;
+
 public class UISprite : UIWidget
 {
+	public string spriteName { get; set; }
+
+	public int depth { get; set; }
+
+	public Color color { get; set; } = Color.white;
 }

@@ -1,8 +1,12 @@
-// Stand-in for the Unity engine's Material: a shader and its main texture.
+// Stand-in for the Unity engine's Material: a shader, its main texture and its named textures.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public class Material : Object
 	{
+		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
+
 		Material()
 		{
 		}
@@ -15,5 +19,17 @@ namespace UnityEngine
 		public Shader shader { get; set; }
 
 		public Texture mainTexture { get; set; }
+
+		public void SetTexture(string _name, Texture _value)
+		{
+			textures[_name] = _value;
+		}
+
+		public Texture GetTexture(string _name)
+		{
+			Texture texture;
+			textures.TryGetValue(_name, out texture);
+			return texture;
+		}
 	}
 }

@@ -10,6 +10,8 @@ namespace UnityEngine
 
 		public Vector3 localPosition { get; set; }
 
+		public Vector3 localEulerAngles { get; set; }
+
 		public Vector3 position
 		{
 			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }

@@ -104,6 +104,18 @@ public class XUi : MonoBehaviour
 		return GameStats.GetInt(EnumGameStats.GameState) == 2;
 	}
 
+	public static float GetPixelRatioFactor()
+	{
+		UIRoot root = (UIRoot)FindObjectOfType(typeof(UIRoot));
+		return root != null ? root.pixelSizeAdjustment : 1f;
+	}
+
+	public static Vector2i GetMouseXUIPosition()
+	{
+		float ratio = GetPixelRatioFactor();
+		return new Vector2i((int)((Input.mousePosition.x - Screen.width / 2) * ratio), (int)((Input.mousePosition.y - Screen.height / 2) * ratio));
+	}
+
 	public XUiV_Window GetWindow(string _name)
 	{
 		XUiV_Window window;

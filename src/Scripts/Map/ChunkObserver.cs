@@ -1,0 +1,4 @@
+public class ChunkObserver
+{
+	public MapChunkDatabase mapDatabase = new MapChunkDatabase();
+}

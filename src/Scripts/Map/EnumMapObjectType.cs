@@ -1,0 +1,11 @@
+public enum EnumMapObjectType
+{
+	Entity,
+	SleepingBag,
+	MapMarker,
+	Backpack,
+	Quest,
+	TreasureChest,
+	VendingMachine,
+	SupplyDrop
+}

@@ -1,0 +1,6 @@
+public class Waypoint
+{
+	public Vector3i pos;
+	public string icon;
+	public string name;
+}

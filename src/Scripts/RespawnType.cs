@@ -1,0 +1,4 @@
+public enum RespawnType
+{
+	Teleport
+}

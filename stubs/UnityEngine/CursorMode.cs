@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine's CursorMode.
+namespace UnityEngine
+{
+	public enum CursorMode
+	{
+		Auto
+	}
+}
