@@ -33,6 +33,7 @@ public class Host
 		WidgetScene.Build(this);
 		ShellScene.Build(this);
 		XUiScene.Build(this);
+		ProfileScene.Build(this);
 		log.Clear();
 	}
 

@@ -3,5 +3,6 @@ public enum EnumGamePrefs
 	GameName,
 	ConnectToServerIP,
 	ConnectToServerPort,
-	DebugMenuEnabled
+	DebugMenuEnabled,
+	UserDataFolder
 }

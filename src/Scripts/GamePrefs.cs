@@ -7,7 +7,8 @@ public static class GamePrefs
 		{ EnumGamePrefs.GameName, "MyGame" },
 		{ EnumGamePrefs.ConnectToServerIP, string.Empty },
 		{ EnumGamePrefs.ConnectToServerPort, 26900 },
-		{ EnumGamePrefs.DebugMenuEnabled, false }
+		{ EnumGamePrefs.DebugMenuEnabled, false },
+		{ EnumGamePrefs.UserDataFolder, System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "GameUserData") }
 	};
 	private static readonly List<IGamePrefsChangedListener> listeners = new List<IGamePrefsChangedListener>();
 

@@ -2,5 +2,5 @@ using UnityEngine;
 
 public class NGuiWdwTitleMenu : MonoBehaviour
 {
-	public static EnumNGUIWindow ReturnToWindow;
+	public static EnumNGUIWindow ReturnToWindow = EnumNGUIWindow.OptionsSelect;
 }

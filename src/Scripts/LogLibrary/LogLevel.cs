@@ -1,0 +1,7 @@
+namespace LogLibrary
+{
+	public enum LogLevel
+	{
+		Warning
+	}
+}

@@ -1,0 +1,4 @@
+public class XUiC_ItemSensor : XUiController
+{
+	public static string ID = "itemSensor";
+}
