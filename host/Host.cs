@@ -38,6 +38,7 @@ public class Host
 		BuffScene.Build(this);
 		ContextMenuScene.Build(this);
 		MapScene.Build(this);
+		ProfileScene.Build(this);
 		log.Clear();
 	}
 
