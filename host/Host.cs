@@ -16,6 +16,7 @@ public class Host
 		global::Log.Listener = Log;
 		AddCommand("frame", a => RunFrames(a.Length > 0 ? int.Parse(a[0]) : 1));
 		AddCommand("mouse", a => Mouse(Float(a[0]), Float(a[1])));
+		AddCommand("screen", a => Resize(int.Parse(a[0]), int.Parse(a[1])));
 		AddCommand("click", a => Click(a[0], 0));
 		AddCommand("type", a => Type(a[0], a.Length > 1 ? a[1] : ""));
 		AddCommand("submit", a => Submit(a[0]));
@@ -136,6 +137,13 @@ public class Host
 			EngineLoop.RunFrame();
 		}
 		return "";
+	}
+
+	string Resize(int _width, int _height)
+	{
+		Screen.width = _width;
+		Screen.height = _height;
+		return RunFrames(1);
 	}
 
 	string Mouse(float _x, float _y)

@@ -46,6 +46,8 @@ public class ProfileTests : XUiC_ArchetypesWindowGroup
 		Assert.NotEqual(before, host.Run("click ProfileCreator/Buttons/btnRandom", "show UMABase/UMA"));
 		Assert.StartsWith("UMABase/UMA: FemaleBody FemaleEyes FemaleHair;", host.Run("gender female", "show UMABase/UMA"));
 		string avatar = host.Run("show UMABase/UMA").Substring(13);
+		Assert.EndsWith("; hidden", host.Run("screen 1600 900", "show UMABase/UMA"));
+		Assert.Equal("UMABase/UMA: " + avatar, host.Run("frame", "show UMABase/UMA"));
 		host.Run("type ProfileCreator/ProfileName Eve", "click ProfileCreator/Buttons/btnSave");
 		Assert.Equal("OptionsPlayer: open", host.Run("show OptionsPlayer"));
 		Assert.Equal("MenuBackground: active", host.Run("show MenuBackground"));

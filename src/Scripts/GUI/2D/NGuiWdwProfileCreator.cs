@@ -73,6 +73,12 @@ public class NGuiWdwProfileCreator : MonoBehaviour, INGuiButtonOnClick
 
   protected void checkForScreenChange()
   {
+    if (Screen.width == this.oldWidth && Screen.fullScreen == this.wasFullScreen)
+      return;
+    this.oldWidth = Screen.width;
+    this.wasFullScreen = Screen.fullScreen;
+    this.rebuildTextures();
+    this.checkTextures = true;
   }
 
   private bool isValidProfile()
