@@ -40,6 +40,7 @@ public class Host
 		ContextMenuScene.Build(this);
 		MapScene.Build(this);
 		ProfileScene.Build(this);
+		ConnectScene.Build(this);
 		log.Clear();
 	}
 

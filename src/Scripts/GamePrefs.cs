@@ -50,6 +50,7 @@ public static class GamePrefs
 	private static void set(EnumGamePrefs _pref, object _value)
 	{
 		values[_pref] = _value;
+		listeners.RemoveAll(l => l is UnityEngine.Object && !(UnityEngine.Object)l);
 		foreach (IGamePrefsChangedListener listener in listeners.ToArray())
 		{
 			listener.OnGamePrefChanged(_pref);

@@ -1,0 +1,5 @@
+public enum GameInfoBool
+{
+	IsPasswordProtected,
+	EACEnabled
+}

@@ -1,0 +1,6 @@
+public enum GameInfoString
+{
+	IP,
+	GameName,
+	GameHost
+}
