@@ -41,6 +41,7 @@ public class Host
 		MapScene.Build(this);
 		ProfileScene.Build(this);
 		ConnectScene.Build(this);
+		PreviewScene.Build(this);
 		log.Clear();
 	}
 

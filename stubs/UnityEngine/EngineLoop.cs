@@ -86,6 +86,7 @@ namespace UnityEngine
 				}
 			}
 			Event.current = null;
+			GL.Drawn.Clear();
 			foreach (Behaviour b in Running())
 			{
 				if (b is Camera && b)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Material: a shader, its main texture and its named textures.
+// Stand-in for the Unity engine's Material: a shader of one pass, its main texture and its named textures.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -19,6 +19,11 @@ namespace UnityEngine
 		public Shader shader { get; set; }
 
 		public Texture mainTexture { get; set; }
+
+		public bool SetPass(int _pass)
+		{
+			return _pass == 0;
+		}
 
 		public void SetTexture(string _name, Texture _value)
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Transform: the object hierarchy and positions.
+// Stand-in for the Unity engine's Transform: the object hierarchy, positions (parents only move their children), rotation and scale.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,7 +10,19 @@ namespace UnityEngine
 
 		public Vector3 localPosition { get; set; }
 
-		public Vector3 localEulerAngles { get; set; }
+		public Vector3 localEulerAngles
+		{
+			set { localRotation = Quaternion.Euler(value.x, value.y, value.z); }
+		}
+
+		public Quaternion localRotation { get; set; } = Quaternion.Euler(0f, 0f, 0f);
+
+		public Vector3 localScale { internal get; set; } = new Vector3(1f, 1f, 1f);
+
+		public Matrix4x4 localToWorldMatrix
+		{
+			get { return parentTransform == null ? Matrix4x4.TRS(localPosition, localRotation, localScale) : parentTransform.localToWorldMatrix * Matrix4x4.TRS(localPosition, localRotation, localScale); }
+		}
 
 		public Vector3 position
 		{
@@ -61,6 +73,13 @@ namespace UnityEngine
 				}
 			}
 			return t;
+		}
+
+		public void RotateAround(Vector3 _point, Vector3 _axis, float _angle)
+		{
+			Quaternion q = Quaternion.AngleAxis(_angle, _axis);
+			localPosition += q * (position - _point) - (position - _point);
+			localRotation = q * localRotation;
 		}
 
 		public Transform FindChild(string _path)

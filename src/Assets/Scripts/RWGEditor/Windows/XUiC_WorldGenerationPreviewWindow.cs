@@ -215,6 +215,8 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
             if (surfaceCreator != null)
             {
                 surfaceCreator.CreateGrid(_worldSize);
+                BiomeCounts = surfaceCreator.BiomeCounts;
+                count = BiomeCounts.Values.Sum();
             }
         }
         

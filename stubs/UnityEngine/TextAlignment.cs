@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine's TextAlignment.
+namespace UnityEngine
+{
+	public enum TextAlignment
+	{
+		Left,
+		Center,
+		Right
+	}
+}
