@@ -81,9 +81,10 @@ public class Host
 		{
 			result = commands.TryGetValue(name, out run) ? run(args) : "error: unknown command " + name;
 		}
-		catch (Exception e) when (e is HostException || e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+		catch (Exception e)
 		{
-			result = "error: " + (e is HostException ? e.Message : "bad arguments for " + name);
+			Exception inner = e.InnerException ?? e;
+			result = "error: " + (e is HostException ? e.Message : (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException ? "bad arguments for " + name : inner.GetType().Name + " in the game: " + inner.Message));
 		}
 		log.Add(result);
 		string output = string.Join("\n", log.FindAll(l => l.Length > 0));
