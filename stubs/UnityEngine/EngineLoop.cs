@@ -119,6 +119,7 @@ namespace UnityEngine
 			Time.deltaTime = 0.02f;
 			Screen.width = 1280;
 			Screen.height = 720;
+			Screen.fullScreen = false;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Screen: a size the host sets.
+// Stand-in for the Unity engine's Screen: a size and full-screen mode the host sets.
 namespace UnityEngine
 {
 	public static class Screen
@@ -7,9 +7,6 @@ namespace UnityEngine
 
 		public static int height { get; set; } = 720;
 
-		public static bool fullScreen
-		{
-			get { return false; }
-		}
+		public static bool fullScreen { get; set; }
 	}
 }
