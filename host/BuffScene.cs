@@ -9,6 +9,7 @@ public static class BuffScene
 		WidgetScene.Add("Content", popup.transform, 0f, 0f).AddComponent<UILabel>();
 		popup.AddComponent<NGuiWdwInfoPopup>().Hide();
 		GameObject hud = WidgetScene.Add("HUD", null, 100f, 40f);
+		hud.AddComponent<HudBuffIcons>();
 		WidgetScene.Add("Background", hud.transform, 0f, 0f).AddComponent<UISprite>();
 		_host.AddCommand("buff", a => Give(_host, hud.transform, a[0], a.Length > 1 && a[1] == "hud"));
 		_host.AddShow(o => o is NGuiWdwInfoPopup ? (popup.activeSelf ? popup.transform.Find("Header").GetComponent<UILabel>().text + "\n" + popup.transform.Find("Content").GetComponent<UILabel>().text : "hidden") : null);

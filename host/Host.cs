@@ -155,9 +155,20 @@ public class Host
 		return RunFrames(1);
 	}
 
-	string Click(string _path, int _button)
+	object Shown(string _path)
 	{
 		object target = Resolve(_path);
+		GameObject go = target is XUiController ? ((XUiController)target).ViewComponent.UiTransform.gameObject : Find(_path);
+		if (!go.activeInHierarchy)
+		{
+			throw new HostException(_path + " is hidden");
+		}
+		return target;
+	}
+
+	string Click(string _path, int _button)
+	{
+		object target = Shown(_path);
 		if (target is XUiController)
 		{
 			((XUiController)target).Pressed(_button);
@@ -249,7 +260,7 @@ public class Host
 
 	string Hover(string _path, bool _over)
 	{
-		object target = Resolve(_path);
+		object target = Shown(_path);
 		if (target is XUiController)
 		{
 			((XUiController)target).Hovered(_over);

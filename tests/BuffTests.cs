@@ -21,6 +21,14 @@ public class BuffTests
 	}
 
 	[Fact]
+	public void EndedBuffLosesItsIconAndOthersKeepTheirPopup()
+	{
+		Host host = new Host();
+		Assert.Equal("error: no object HUD/Bleeding", host.Run("startgame", "buff Bleeding", "buff WellFed", "frame 1500", "show HUD/Bleeding"));
+		Assert.StartsWith("InfoPopup: WellFed", host.Run("hover HUD/WellFed on", "show InfoPopup"));
+	}
+
+	[Fact]
 	public void PopupTellsEachModifierKind()
 	{
 		Host host = new Host();
@@ -43,14 +51,16 @@ public class BuffTests
 		Host host = new Host();
 		host.Run("startgame", "buff WellFed");
 		NguiBuffIcon icon = host.Find("HUD/WellFed").GetComponent<NguiBuffIcon>();
+		System.Collections.Generic.List<Buff> buffs = GameManager.Instance.World.GetLocalPlayer().Buffs;
 		foreach ((int ticks, string text) in new[] { (47500, "1d 9h"), (30000, "1d 3h"), (5500, "5h 5m"), (2950, "2h 9m") })
 		{
 			icon.buff = new Buff { Name = "Timed", Timer = new BuffTimerScheduled(ticks) };
+			buffs.Add(icon.buff);
 			Assert.Contains("Duration: " + text + "\n", host.Run("hover HUD/WellFed on", "show InfoPopup"));
 			host.Run("hover HUD/WellFed off");
 		}
 		icon.buff = new Buff { Name = "Timed", Timer = new BuffTimerScheduled(30000) };
-		GameManager.Instance.World.GetLocalPlayer().Buffs.Add(icon.buff);
+		buffs.Add(icon.buff);
 		Time.deltaTime = 1f;
 		Assert.Contains("Time left: 1d 2h\n", host.Run("hover HUD/WellFed on", "frame 99", "show InfoPopup"));
 	}

@@ -97,6 +97,7 @@ public class ConnectTests
 		host.Run("click " + C + "BtnHistoryFavorites");
 		Assert.Equal(C + "lblPaging: Internet", host.Run("show " + C + "lblPaging"));
 		Assert.Equal(C + "InternetServerList/Row0: ", host.Run("click " + C + "BtnRefresh", "show " + C + "InternetServerList/Row0"));
+		Assert.Equal(C + "BtnRefresh: enabled true", host.Run("show " + C + "BtnRefresh"));
 	}
 
 	[Fact]

@@ -48,7 +48,7 @@ public class RwgTests
 		HGAbstract hub = cell.Hub;
 		Assert.Equal(2, cell.Paths.Count);
 		Assert.Equal(4, Field<List<Vector3>>(hub, "hubExitPoints").Count);
-		Assert.NotEmpty(cell.lots);
+		Assert.Equal("(300, 240) (268, 237) (277, 212)", string.Join(" ", cell.lots.ConvertAll(l => l.Area.center)));
 		Assert.Equal(cell.Paths[0].Points.Count + cell.Paths[1].Points.Count + cell.lots.Count, cell.HubPathNodeData.HubPathNodes.Length);
 		int height = Field<int>(hub, "Height");
 		Assert.True(height >= RWGRules.Instance.CurrentTerrainGenerator.BaseHeight);

@@ -3,7 +3,7 @@ using Xunit;
 public class ShellTests
 {
 	[Fact]
-	public void OptionsMenuOpensEachOptionsWindowAndLogsOff()
+	public void OptionsMenuOpensEachOptionsWindow()
 	{
 		Host host = new Host();
 		Assert.Equal("OptionsSelect/btnPlayer: active", host.Run("open OptionsSelect", "show OptionsSelect/btnPlayer"));
@@ -13,10 +13,7 @@ public class ShellTests
 			Assert.Equal("OptionsSelect: closed", host.Run("show OptionsSelect"));
 			Assert.Equal("Options" + name + ": open", host.Run("show Options" + name));
 		}
-		GameAuthData.Login = "me";
-		host.Run("open OptionsSelect", "click OptionsSelect/btnLogoff");
-		Assert.Null(GameAuthData.Login);
-		Assert.Equal("AccountSteam: open", host.Run("show AccountSteam"));
+		Assert.Equal("error: OptionsSelect/btnLogoff is hidden", host.Run("open OptionsSelect", "click OptionsSelect/btnLogoff"));
 	}
 
 	[Fact]

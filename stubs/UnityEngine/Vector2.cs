@@ -69,6 +69,16 @@ namespace UnityEngine
 			return new Vector2(_a.x / _d, _a.y / _d);
 		}
 
+		public override bool Equals(object _other)
+		{
+			return _other is Vector2 && ((Vector2)_other).x == x && ((Vector2)_other).y == y;
+		}
+
+		public override int GetHashCode()
+		{
+			return unchecked(x.GetHashCode() * 31 + y.GetHashCode());
+		}
+
 		public override string ToString()
 		{
 			return "(" + x + ", " + y + ")";

@@ -53,8 +53,8 @@ public class MonoGameBrowserServerList : MonoBehaviour
 				info.SetValue(GameInfoString.GameHost, v[3]);
 				servers.Add(info);
 			}
-			RefreshButtonEnable();
 		}
+		RefreshButtonEnable();
 		FilterGameServers(string.Empty);
 	}
 
