@@ -26,6 +26,19 @@ public class AssembleTests
 	}
 
 	[Fact]
+	public void MarkFollowsItsStackAndTheOpenWindowTakesAnotherItem()
+	{
+		Host host = new Host();
+		host.Run("startgame", "item 0 canBeef 1", "item 6 gunPistol 1", "item 4 gunHuntingRifle 1", "open backpack", "click windowBackpack/slot6", "click windowBackpack/currencyWrapper");
+		Assert.Equal("windowBackpack/slot2: *gunPistol x1", host.Run("show windowBackpack/slot2"));
+		Assert.Equal("windowBackpack/slot6: ", host.Run("show windowBackpack/slot6"));
+		Assert.Equal("windowAssemble/mesh01: gunHuntingRifleEngraved", host.Run("click windowBackpack/slot1", "show windowAssemble/mesh01"));
+		Assert.Equal("windowParts/part3: partsHuntingRifleScope x1", host.Run("show windowParts/part3"));
+		Assert.Equal("windowBackpack/slot2: gunPistol x1", host.Run("show windowBackpack/slot2"));
+		Assert.Equal("windowBackpack/slot1: gunHuntingRifle x1", host.Run("close assembleWindow", "show windowBackpack/slot1"));
+	}
+
+	[Fact]
 	public void EmptyStackShowsEmptyBindings()
 	{
 		Host host = new Host();

@@ -33,6 +33,17 @@ public class BackpackTests
 	}
 
 	[Fact]
+	public void RightPressesSwapStacksIntoTheBackpackAndClosingForgetsTheMark()
+	{
+		Host host = Backpack();
+		host.Run("rightclick windowBackpack/slot0", "rightclick windowBackpack/slot3", "rightclick windowBackpack/slot1", "close backpack", "open backpack", "rightclick windowBackpack/slot5");
+		Assert.Equal("windowBackpack/slot0: bottledWater x1", host.Run("show windowBackpack/slot0"));
+		Assert.Equal("windowBackpack/slot3: canBeef x2", host.Run("show windowBackpack/slot3"));
+		Assert.Equal("windowBackpack/slot1: casinoCoin x5", host.Run("show windowBackpack/slot1"));
+		Assert.Equal("bottledWater", ItemClass.GetForId(XUi.Instance.PlayerInventory.GetBackpackItemStacks()[0].itemValue.type).Name);
+	}
+
+	[Fact]
 	public void LoaderMakesControllersAndViewsOfWindowsXml()
 	{
 		new Host();

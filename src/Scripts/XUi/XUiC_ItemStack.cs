@@ -22,6 +22,10 @@ public class XUiC_ItemStack : XUiController
 	{
 		set
 		{
+			if (value)
+			{
+				parent.Children.FindAll(c => c is XUiC_ItemStack).ForEach(c => ((XUiC_ItemStack)c).Selected = false);
+			}
 			selected = value;
 			Show();
 		}
@@ -34,7 +38,15 @@ public class XUiC_ItemStack : XUiController
 		{
 			XUi.Instance.AssembleItem.CurrentItem = itemStack;
 			XUi.Instance.AssembleItem.CurrentItemStackController = this;
-			GameManager.Instance.windowManager.Open(XUiC_AssembleWindowGroup.ID, true, false);
+			if (GameManager.Instance.windowManager.IsWindowOpen(XUiC_AssembleWindowGroup.ID))
+			{
+				((XUiC_AssembleWindowGroup)XUi.Instance.WindowGroups[XUiC_AssembleWindowGroup.ID].Controller).ItemStack = itemStack;
+				Selected = true;
+			}
+			else
+			{
+				GameManager.Instance.windowManager.Open(XUiC_AssembleWindowGroup.ID, true, false);
+			}
 		}
 	}
 

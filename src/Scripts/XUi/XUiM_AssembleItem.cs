@@ -1,5 +1,18 @@
 public class XUiM_AssembleItem
 {
 	public ItemStack CurrentItem;
-	public XUiC_ItemStack CurrentItemStackController;
+	XUiC_ItemStack currentItemStackController;
+
+	public XUiC_ItemStack CurrentItemStackController
+	{
+		get { return currentItemStackController; }
+		set
+		{
+			if (currentItemStackController != null && currentItemStackController != value)
+			{
+				currentItemStackController.Selected = false;
+			}
+			currentItemStackController = value;
+		}
+	}
 }

@@ -23,7 +23,7 @@ public class ItemClass
 				list = new List<ItemClass>();
 				foreach (XElement e in XElement.Load(Path.Combine(AppContext.BaseDirectory, "Data/Config/items.xml")).Elements("item"))
 				{
-					list.Add(new ItemClass { Id = (int)e.Attribute("id"), Name = (string)e.Attribute("name"), localizedName = (string)e.Attribute("localizedName"), MeshFile = (string)e.Attribute("meshFile"), MaxUseTimes = (int?)e.Attribute("maxUses") ?? 0, Parts = Array.ConvertAll(((string)e.Attribute("parts") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries), int.Parse) });
+					list.Add(new ItemClass { Id = (int)e.Attribute("id"), Name = (string)e.Attribute("name"), localizedName = (string)e.Attribute("localizedName"), MeshFile = (string)e.Attribute("meshFile"), CustomIcon = e.Attribute("customIcon") == null ? null : new DataItem<string> { Value = (string)e.Attribute("customIcon") }, MaxUseTimes = (int?)e.Attribute("maxUses") ?? 0, Parts = Array.ConvertAll(((string)e.Attribute("parts") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries), int.Parse) });
 				}
 			}
 			return list;
