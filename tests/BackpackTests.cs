@@ -30,6 +30,9 @@ public class BackpackTests
 		Assert.Equal("windowBackpack/slot0: bottledWater x1", host.Run("show windowBackpack/slot0"));
 		Assert.Equal("windowBackpack/slot3: casinoCoin x3", host.Run("show windowBackpack/slot3"));
 		Assert.Equal("windowBackpack/slot4: ", host.Run("show windowBackpack/slot4"));
+		host.Run("close backpack", "item 4 casinoCoin 2");
+		Assert.Equal("windowBackpack/balance: 8", host.Run("show windowBackpack/balance"));
+		Assert.Equal("windowBackpack/balance: 10", host.Run("open backpack", "show windowBackpack/balance"));
 	}
 
 	[Fact]

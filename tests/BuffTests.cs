@@ -39,7 +39,7 @@ public class BuffTests
 			text += host.Run("hover HUD/" + name + " on", "show InfoPopup") + "|";
 			host.Run("hover HUD/" + name + " off");
 		}
-		foreach (string line in new[] { "Health: -2% over 1 seconds", "Stamina: -1% over 2 seconds (10 seconds) (10 seconds left)", "Wellness: Drains 20% of maximum 5h 5m (5h 5m left)", "Sick: Contains 50% of maximum", "Food: 50% of current", "Health: 10% of current 120 seconds (120 seconds left)", "Water: Boosts maximum Water by 50% for 1d 9h (1d 9h left)", "Core Temperature: 10% of current 30 seconds (30 seconds left)" })
+		foreach (string line in new[] { "Health: -2% over 1 seconds", "Stamina: -1% over 2 seconds (10 seconds) (10 seconds left)", "Wellness: Drains 20% of maximum 5h 30m (5h 30m left)", "Sick: Contains 50% of maximum", "Food: -50% of current", "Health: 10% of current 120 seconds (120 seconds left)", "Water: Boosts maximum Water by 50% for 1d 23h (1d 23h left)", "Core Temperature: 10% of current 30 seconds (30 seconds left)" })
 		{
 			Assert.Contains(line, text);
 		}
@@ -52,7 +52,7 @@ public class BuffTests
 		host.Run("startgame", "buff WellFed");
 		NguiBuffIcon icon = host.Find("HUD/WellFed").GetComponent<NguiBuffIcon>();
 		System.Collections.Generic.List<Buff> buffs = GameManager.Instance.World.GetLocalPlayer().Buffs;
-		foreach ((int ticks, string text) in new[] { (47500, "1d 9h"), (30000, "1d 3h"), (5500, "5h 5m"), (2950, "2h 9m") })
+		foreach ((int ticks, string text) in new[] { (47500, "1d 23h"), (30000, "1d 6h"), (5500, "5h 30m"), (2995, "2h 59m") })
 		{
 			icon.buff = new Buff { Name = "Timed", Timer = new BuffTimerScheduled(ticks) };
 			buffs.Add(icon.buff);
@@ -62,6 +62,6 @@ public class BuffTests
 		icon.buff = new Buff { Name = "Timed", Timer = new BuffTimerScheduled(30000) };
 		buffs.Add(icon.buff);
 		Time.deltaTime = 1f;
-		Assert.Contains("Time left: 1d 2h\n", host.Run("hover HUD/WellFed on", "frame 99", "show InfoPopup"));
+		Assert.Contains("Time left: 1d 4h\n", host.Run("hover HUD/WellFed on", "frame 99", "show InfoPopup"));
 	}
 }

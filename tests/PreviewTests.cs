@@ -16,7 +16,7 @@ public class PreviewTests
 	public void PreviewDrawsTheMapAndIsSteered()
 	{
 		Host host = new Host();
-		host.Run("open WorldGenerationPreviewWindow");
+		Assert.DoesNotContain("error", host.Run("open WorldGenerationPreviewWindow", "scroll worldGenPreview 1"));
 		Assert.Equal(W + "seedInput: MyGame", host.Run("show " + W + "seedInput"));
 		Assert.DoesNotContain("hidden", host.Run("show " + W + "NoMapText1"));
 		Assert.Equal("0 lines", host.Run("lines"));

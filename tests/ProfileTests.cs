@@ -115,5 +115,6 @@ public class ProfileTests : XUiC_ArchetypesWindowGroup
 		Assert.Equal((Color)new Color32(48, 56, 80, 255), Parse("0x303850"));
 		Assert.Equal(Color.white, Parse("#1234"));
 		Assert.Equal(Color.white, Parse("0x1234"));
+		Assert.Equal(Color.white, Parse("Purple"));
 	}
 }

@@ -55,7 +55,7 @@ public class NGuiWdwConnectToServer : MonoBehaviour, IGamePrefsChangedListener, 
 			this.prevPageButton.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
 		}
 		this.nextPageButton = window.Find("BtnNextPage");
-		if (this.prevPageButton)
+		if (this.nextPageButton)
 		{
 			this.nextPageButton.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
 		}

@@ -37,5 +37,6 @@ public class RenderTextureSystem
 	public void Cleanup()
 	{
 		Object.Destroy(ParentGO);
+		Object.Destroy(RenderTex);
 	}
 }

@@ -147,13 +147,13 @@ public class NguiBuffIcon : MonoBehaviour {
 							if (procentageChange >= 0.0f)
 								text += string.Format("{0}: {1}% of current {2}", statName, procentageChange, timerString);
 							else
-								text += string.Format("{0}: {1}% of current {2}", statName, -procentageChange, timerString);
+								text += string.Format("{0}: -{1}% of current {2}", statName, -procentageChange, timerString);
 						}
 						else {
 							if (procentageChange >= 0.0f)
 								text += string.Format("{0}: {1}% of current", statName, procentageChange);
 							else
-								text += string.Format("{0}: {1}% of current", statName, -procentageChange);
+								text += string.Format("{0}: -{1}% of current", statName, -procentageChange);
 						}
 					}
 				}
@@ -170,13 +170,13 @@ public class NguiBuffIcon : MonoBehaviour {
 							if (procentageChange >= 0.0f)
 								text += string.Format("{0}: {1}% of current {2}", statName, procentageChange, timerString);
 							else
-								text += string.Format("{0}: {1}% of current {2}", statName, -procentageChange, timerString);
+								text += string.Format("{0}: -{1}% of current {2}", statName, -procentageChange, timerString);
 						}
 						else {
 							if (procentageChange >= 0.0f)
 								text += string.Format("{0}: {1}% of current", statName, procentageChange);
 							else
-								text += string.Format("{0}: {1}% of current", statName, -procentageChange);
+								text += string.Format("{0}: -{1}% of current", statName, -procentageChange);
 						}
 					}
 				}
@@ -232,18 +232,18 @@ public class NguiBuffIcon : MonoBehaviour {
 		if (days > 0)
 		{
 			if (ticks >= 23000)
-				return string.Format("{0}d {1}h", days, 9);
+				return string.Format("{0}d {1}h", days, 23);
 			else
-				return string.Format("{0}d {1}h", days, (int)Mathf.Floor((ticks / 24000.0f) * 10 + 0.5f));
+				return string.Format("{0}d {1}h", days, (int)Mathf.Floor((ticks / 24000.0f) * 24 + 0.5f));
 		}
 		else
 		{
 			int hours = ticks / 1000;
 			ticks -= hours * 1000;
-			if (ticks >= 900)
-				return string.Format("{0}h {1}m", hours, 9);
+			if (ticks >= 983)
+				return string.Format("{0}h {1}m", hours, 59);
 			else
-				return string.Format("{0}h {1}m", hours, (int)Mathf.Floor((ticks / 1000.0f) * 10 + 0.5f));
+				return string.Format("{0}h {1}m", hours, (int)Mathf.Floor((ticks / 1000.0f) * 60 + 0.5f));
 		}
 	}
 	
@@ -293,7 +293,7 @@ public class NguiBuffIcon : MonoBehaviour {
 	/// </summary>
 	protected void Update()
 	{
-		if (buff == null || (buff != null && buff.Expired))
+		if (isHoveredOver && (buff == null || (buff != null && buff.Expired)))
 		{
 			NGuiWdwInfoPopup.Instance.Hide();
 		}
@@ -333,7 +333,7 @@ public class NguiBuffIcon : MonoBehaviour {
 	protected void OnHover(bool _isOver)
 	{
 		isHoveredOver = _isOver;
-		if (_isOver)
+		if (_isOver && buff != null)
 		{
 			NGuiWdwInfoPopup.Instance.Show(buff.Name, string.Empty);
 			CalcBuffValues();

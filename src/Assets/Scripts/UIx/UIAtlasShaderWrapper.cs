@@ -18,6 +18,11 @@ public class UIAtlasShaderWrapper : UIAtlas {
 		}
 	}
 	
+	void OnDestroy() {
+		if (baseAtlas is DynamicUIAtlas)
+			(baseAtlas as DynamicUIAtlas).AtlasUpdatedEv -= AtlasUpdated;
+	}
+	
 	void AtlasUpdated() {
 		spriteMaterial.mainTexture = baseAtlas.texture;
 	}

@@ -276,6 +276,10 @@ public class XUiC_ArchetypesWindowGroup : XUiController {
             return Color.white;
         }
 
+        if (!int.TryParse(hexColor.Substring(0, 6), System.Globalization.NumberStyles.HexNumber, null, out _)) {
+            return Color.white;
+        }
+
         byte r = byte.Parse(hexColor.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
         byte g = byte.Parse(hexColor.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
         byte b = byte.Parse(hexColor.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);

@@ -26,7 +26,7 @@ public partial class XUiC_AssembleWindow : XUiController
         {
             itemStack = value;
             this.itemClass = (itemStack.IsEmpty()) ? null : ItemClass.GetForId(itemStack.itemValue.type);
-            if (itemClass != null)
+            if (itemClass != null || itemStack.IsEmpty())
             {
                 if (!itemStack.IsEmpty())
                 {
@@ -128,7 +128,7 @@ public partial class XUiC_AssembleWindow : XUiController
             }
             case "mesh01condition":
             {
-                value = !hasItem ? "0.0" : (((float)itemStack.itemValue.MaxUseTimes - itemStack.itemValue.UseTimes) / itemStack.itemValue.MaxUseTimes).ToString();
+                value = !hasItem ? "0.0" : itemStack.itemValue.MaxUseTimes == 0 ? "1" : (((float)itemStack.itemValue.MaxUseTimes - itemStack.itemValue.UseTimes) / itemStack.itemValue.MaxUseTimes).ToString();
                 return true;
             }
             case "mesh01Quality":
@@ -149,7 +149,7 @@ public partial class XUiC_AssembleWindow : XUiController
         base.OnOpen();
 
         this.itemClass = (itemStack.IsEmpty()) ? null : ItemClass.GetForId(itemStack.itemValue.type);
-        if(itemClass != null) {
+        if(itemClass != null || itemStack.IsEmpty()) {
             if(!itemStack.IsEmpty()) {
                 if(itemClass.MeshFile != null) {
                     if(renderScreen.ParentGO == null) {

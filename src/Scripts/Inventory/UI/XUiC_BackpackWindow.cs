@@ -56,7 +56,8 @@ public class XUiC_BackpackWindow : XUiController
 	{
 		base.OnClose();
         if(XUi.Instance != null && XUi.Instance.PlayerInventory != null) {
-            XUi.Instance.PlayerInventory.OnCurrencyChanged += OnCurrencyChanged;
+            XUi.Instance.PlayerInventory.OnCurrencyChanged -= OnCurrencyChanged;
+            this.player = null;
         }
 	}
 

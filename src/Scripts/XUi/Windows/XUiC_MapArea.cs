@@ -226,6 +226,7 @@ public class XUiC_MapArea : XUiController
 			{
 				isMapInitialized = false;
 				isFogInitialized = false;
+				fullUpdateMap();
 			}
 		}
 		if (player.ChunkObserver.mapDatabase.IsNetworkDataAvail())

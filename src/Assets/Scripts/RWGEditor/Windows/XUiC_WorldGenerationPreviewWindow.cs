@@ -348,9 +348,9 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
             var collider = newGo.AddComponent<BoxCollider>();
             collider.size = new Vector3(glRoadRendererController.Lots[i].Area.width, glRoadRendererController.Lots[i].Area.height, 0.01f);
             collider.isTrigger = true;
-            var prefabNameHandler = newGo.AddComponent<PrefabNameHandler>();
             
             var textMesh = newGo.AddComponent<TextMesh>();
+            var prefabNameHandler = newGo.AddComponent<PrefabNameHandler>();
             textMesh.alignment = TextAlignment.Center;
             textMesh.fontSize = 60;
             textMesh.color = Color.white;
@@ -483,6 +483,7 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
     protected override void OnScrolled(OnScrollEventArgs _e)
     {
         base.OnScrolled(_e);
+        if (Camera == null) return;
         Camera.fieldOfView += _e.Delta < 0 ? 0.5f : -0.5f;
 
         Camera.fieldOfView = Mathf.Max(Camera.fieldOfView, 0.00001f);
@@ -512,7 +513,7 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
         {
             _textMesh = transform.GetComponent<TextMesh>();
         }
-        private void OnMouseOver(bool isOver)
+        private void OnHover(bool isOver)
         {
             if (_textMesh != null)
             {
@@ -545,8 +546,8 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
 
             for (int i = 0; i < PathList.Count; i++)
             {
-                GL.Begin(GL.LINES);
                 bool pass = m.SetPass(0);
+                GL.Begin(GL.LINES);
 
                 GL.Color(Color.magenta);
 
@@ -580,8 +581,8 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
             
             for (int i = 0; i < PathList.Count; i++)
             {
-                GL.Begin(GL.LINES);
                 bool pass = m.SetPass(0);
+                GL.Begin(GL.LINES);
 
                 GL.Color(PathList[i] is PathFoot ? Color.yellow : Color.white);
 
@@ -615,8 +616,8 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
             
             for (int i = 0; i < Lots.Count; i++)
             {
-                GL.Begin(GL.LINES);
                 bool pass = m.SetPass(0);
+                GL.Begin(GL.LINES);
                 Color color = Color.green;
 
                 GL.Color(color);
@@ -658,8 +659,8 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
                     PathNodes[i].BlockedType == BlockedType.Lot)
                     continue;
                 
-                GL.Begin(GL.LINES);
                 bool pass = m.SetPass(0);
+                GL.Begin(GL.LINES);
                 Color color = Color.green;
                 switch (PathNodes[i].BlockedType)
                 {
