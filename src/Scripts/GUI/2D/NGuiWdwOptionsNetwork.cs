@@ -3,7 +3,4 @@ using UnityEngine.UI;
 
 public class NGuiWdwOptionsNetwork : MonoBehaviour
 {
-  public NGuiWdwOptionsNetwork()
-  {
-  }
 }

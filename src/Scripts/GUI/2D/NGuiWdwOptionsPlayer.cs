@@ -17,38 +17,30 @@ public class NGuiWdwOptionsPlayer : MonoBehaviour, INGuiButtonOnClick
   public static NGuiWdwOptionsPlayer.ResumeUIAction ProfileCreatedAction;
   private Archetype selectedArchetype;
 
-  public NGuiWdwOptionsPlayer()
-  {
-  }
-
-  static NGuiWdwOptionsPlayer()
-  {
-  }
-
   protected void Awake()
   {
     this.guiManager = (GUIWindowManager) UnityEngine.Object.FindObjectOfType(typeof (GUIWindowManager));
-    Transform transform1 = NGUIWindowManager.Instance.GetWindow(EnumNGUIWindow.OptionsPlayer);
-    this.buttonPlay = transform1.Find(A.WO.CC(307209)).transform;
-    if ((UnityEngine.Object) this.buttonPlay != (UnityEngine.Object) null)
-      this.buttonPlay.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonNew = transform1.Find(A.WO.CC(310075)).transform;
-    if ((UnityEngine.Object) this.buttonNew != (UnityEngine.Object) null)
-      this.buttonNew.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonCopy = transform1.Find(A.WO.CC(304871)).transform;
-    if ((UnityEngine.Object) this.buttonCopy != (UnityEngine.Object) null)
-      this.buttonCopy.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this._panelList = transform1.Find(A.WO.CC(304890));
+    Transform window = NGUIWindowManager.Instance.GetWindow(EnumNGUIWindow.OptionsPlayer);
+    this.buttonPlay = window.Find(A.WO.CC(307209)).transform;
+    if (this.buttonPlay != null)
+      this.buttonPlay.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonNew = window.Find(A.WO.CC(310075)).transform;
+    if (this.buttonNew != null)
+      this.buttonNew.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonCopy = window.Find(A.WO.CC(304871)).transform;
+    if (this.buttonCopy != null)
+      this.buttonCopy.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this._panelList = window.Find(A.WO.CC(304890));
     this.buttonDelete = this._panelList.FindChild(A.WO.CC(304911));
-    if ((bool) (UnityEngine.Object) this.buttonDelete)
-      this.buttonDelete.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
+    if (this.buttonDelete)
+      this.buttonDelete.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
     this.buttonCancelDelete = this._panelList.FindChild(A.WO.CC(304932));
-    if ((bool) (UnityEngine.Object) this.buttonCancelDelete)
-      this.buttonCancelDelete.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonCustomize = transform1.Find(A.WO.CC(310108)).transform;
-    if ((UnityEngine.Object) this.buttonCustomize != (UnityEngine.Object) null)
-      this.buttonCustomize.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonCreateFirst = transform1.Find(A.WO.CC(310123)).transform;
+    if (this.buttonCancelDelete)
+      this.buttonCancelDelete.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonCustomize = window.Find(A.WO.CC(310108)).transform;
+    if (this.buttonCustomize != null)
+      this.buttonCustomize.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonCreateFirst = window.Find(A.WO.CC(310123)).transform;
   }
 
   public void Update()
@@ -59,25 +51,25 @@ public class NGuiWdwOptionsPlayer : MonoBehaviour, INGuiButtonOnClick
       this.listDirty = false;
     }
     ProfileSDF profileSdf = new ProfileSDF();
-    bool flag1 = profileSdf.GetSelectedProfile().Length != 0;
-    bool flag2 = this.profileList.SelectedListEntry != string.Empty;
-    ((Component) this.buttonPlay).gameObject.SetActive(flag1 && flag2);
-    ((Component) this.buttonCreateFirst).gameObject.SetActive(!flag1);
-    bool flag3 = flag1 && flag2;
+    bool hasSelectedProfile = profileSdf.GetSelectedProfile().Length != 0;
+    bool hasSelectedEntry = this.profileList.SelectedListEntry != string.Empty;
+    this.buttonPlay.gameObject.SetActive(hasSelectedProfile && hasSelectedEntry);
+    this.buttonCreateFirst.gameObject.SetActive(!hasSelectedProfile);
+    bool canCustomize = hasSelectedProfile && hasSelectedEntry;
     if (this.selectedArchetype != null)
-      flag3 = flag3 && this.selectedArchetype.CanCustomize;
-    if (((Component) this.buttonCustomize).gameObject.activeInHierarchy != flag3)
-      ((Component) this.buttonCustomize).gameObject.SetActive(flag3);
-    if (!(((Component) this.buttonCopy).gameObject.activeInHierarchy != flag3))
+      canCustomize = canCustomize && this.selectedArchetype.CanCustomize;
+    if (this.buttonCustomize.gameObject.activeInHierarchy != canCustomize)
+      this.buttonCustomize.gameObject.SetActive(canCustomize);
+    if (this.buttonCopy.gameObject.activeInHierarchy == canCustomize)
       return;
-    ((Component) this.buttonCopy).gameObject.SetActive(flag3);
+    this.buttonCopy.gameObject.SetActive(canCustomize);
   }
 
   public void OnEnable()
   {
     NGuiWdwOptionsPlayer.isEditMode = false;
     this.listDirty = true;
-    if ((UnityEngine.Object) GameManager.Instance != (UnityEngine.Object) null && (UnityEngine.Object) GameManager.Instance.windowManager != (UnityEngine.Object) null)
+    if (GameManager.Instance != null && GameManager.Instance.windowManager != null)
       GameManager.Instance.windowManager.Open(A.WO.CC(310148), false, false, true);
     PlayerProfile playerProfile = PlayerProfile.LoadLocalProfile();
     this.selectedArchetype = Archetypes.Instance.GetArchetype(playerProfile.Archetype);
@@ -105,13 +97,13 @@ public class NGuiWdwOptionsPlayer : MonoBehaviour, INGuiButtonOnClick
 
   public void NGuiButtonOnClick(Transform _t)
   {
-    if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonPlay)
+    if (_t == this.buttonPlay)
     {
       this.guiManager.Close(EnumNGUIWindow.OptionsPlayer.ToString());
       if (NGuiWdwOptionsPlayer.ProfileCreatedAction != null)
       {
         NGuiWdwOptionsPlayer.ProfileCreatedAction();
-        NGuiWdwOptionsPlayer.ProfileCreatedAction = (NGuiWdwOptionsPlayer.ResumeUIAction) null;
+        NGuiWdwOptionsPlayer.ProfileCreatedAction = null;
       }
       else if (NGuiWdwTitleMenu.ReturnToWindow != EnumNGUIWindow.OptionsSelect)
       {
@@ -121,18 +113,18 @@ public class NGuiWdwOptionsPlayer : MonoBehaviour, INGuiButtonOnClick
       else
         this.guiManager.Open(EnumNGUIWindow.OptionsSelect.ToString(), true, false, true);
     }
-    else if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonNew)
+    else if (_t == this.buttonNew)
     {
       this.guiManager.Close(EnumNGUIWindow.OptionsPlayer.ToString());
       this.guiManager.Open(EnumNGUIWindow.ProfileCreator.ToString(), true, false, true);
     }
-    else if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonCopy)
+    else if (_t == this.buttonCopy)
     {
-      ((Component) this._panelList).gameObject.SetActive(true);
+      this._panelList.gameObject.SetActive(true);
     }
     else
     {
-      if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonCustomize)
+      if (_t == this.buttonCustomize)
       {
         NGuiWdwOptionsPlayer.isEditMode = true;
         this.guiManager.Close(EnumNGUIWindow.OptionsPlayer.ToString());
@@ -140,7 +132,7 @@ public class NGuiWdwOptionsPlayer : MonoBehaviour, INGuiButtonOnClick
         this.guiManager.Open(EnumNGUIWindow.ProfileCreator.ToString(), true, false, true);
         return;
       }
-      if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonDelete)
+      if (_t == this.buttonDelete)
       {
         ProfileSDF profileSdf = new ProfileSDF();
         profileSdf.DeleteProfile(this.profileList.SelectedListEntry);
@@ -153,13 +145,13 @@ public class NGuiWdwOptionsPlayer : MonoBehaviour, INGuiButtonOnClick
           profileSdf.SetSelectedProfile(name);
         }
         this.listDirty = true;
-        ((Component) this._panelList).gameObject.SetActive(false);
+        this._panelList.gameObject.SetActive(false);
       }
       else
       {
-        if (!((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonCancelDelete))
+        if (_t != this.buttonCancelDelete)
           return;
-        ((Component) this._panelList).gameObject.SetActive(false);
+        this._panelList.gameObject.SetActive(false);
       }
     }
   }

@@ -11,68 +11,63 @@ public class NGuiWdwOptionsSelect : MonoBehaviour, INGuiButtonOnClick
   private Transform buttonResume;
   private Transform buttonLogoff;
 
-  public NGuiWdwOptionsSelect()
-  {
-  }
-
   protected void Awake()
   {
     this.guiManager = (GUIWindowManager) UnityEngine.Object.FindObjectOfType(typeof (GUIWindowManager));
-    Transform transform = NGUIWindowManager.Instance.GetWindow(EnumNGUIWindow.OptionsSelect);
-    GameManager gameManager = (GameManager) UnityEngine.Object.FindObjectOfType(typeof (GameManager));
-    this.buttonGraphics = transform.Find(A.WO.CC(310165)).transform;
-    if ((UnityEngine.Object) this.buttonGraphics != (UnityEngine.Object) null)
-      this.buttonGraphics.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonAudio = transform.Find(A.WO.CC(310188)).transform;
-    if ((UnityEngine.Object) this.buttonAudio != (UnityEngine.Object) null)
-      this.buttonAudio.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonControls = transform.Find(A.WO.CC(310205)).transform;
-    if ((UnityEngine.Object) this.buttonControls != (UnityEngine.Object) null)
-      this.buttonControls.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonPlayer = transform.Find(A.WO.CC(310228)).transform;
-    if ((UnityEngine.Object) this.buttonPlayer != (UnityEngine.Object) null)
-      this.buttonPlayer.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonLogoff = transform.Find(A.WO.CC(310247)).transform;
-    if ((UnityEngine.Object) this.buttonLogoff != (UnityEngine.Object) null)
-      this.buttonLogoff.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonResume = transform.Find(A.WO.CC(298824)).transform;
-    if (!((UnityEngine.Object) this.buttonResume != (UnityEngine.Object) null))
+    Transform window = NGUIWindowManager.Instance.GetWindow(EnumNGUIWindow.OptionsSelect);
+    this.buttonGraphics = window.Find(A.WO.CC(310165)).transform;
+    if (this.buttonGraphics != null)
+      this.buttonGraphics.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonAudio = window.Find(A.WO.CC(310188)).transform;
+    if (this.buttonAudio != null)
+      this.buttonAudio.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonControls = window.Find(A.WO.CC(310205)).transform;
+    if (this.buttonControls != null)
+      this.buttonControls.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonPlayer = window.Find(A.WO.CC(310228)).transform;
+    if (this.buttonPlayer != null)
+      this.buttonPlayer.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonLogoff = window.Find(A.WO.CC(310247)).transform;
+    if (this.buttonLogoff != null)
+      this.buttonLogoff.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonResume = window.Find(A.WO.CC(298824)).transform;
+    if (this.buttonResume == null)
       return;
-    this.buttonResume.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
+    this.buttonResume.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
   }
 
   public void OnEnable()
   {
-    if ((UnityEngine.Object) this.buttonPlayer != (UnityEngine.Object) null)
-      ((Component) this.buttonPlayer).gameObject.SetActive(GameStats.GetInt(EnumGameStats.GameState) == 0);
-    if ((UnityEngine.Object) this.buttonLogoff != (UnityEngine.Object) null)
-      ((Component) this.buttonLogoff).gameObject.SetActive(GameStats.GetInt(EnumGameStats.GameState) == 0);
-    ((Component) this.buttonLogoff).gameObject.SetActive(false);
+    if (this.buttonPlayer != null)
+      this.buttonPlayer.gameObject.SetActive(GameStats.GetInt(EnumGameStats.GameState) == 0);
+    if (this.buttonLogoff != null)
+      this.buttonLogoff.gameObject.SetActive(GameStats.GetInt(EnumGameStats.GameState) == 0);
+    this.buttonLogoff.gameObject.SetActive(false);
   }
 
   public void NGuiButtonOnClick(Transform _t)
   {
-    if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonGraphics)
+    if (_t == this.buttonGraphics)
     {
       this.guiManager.Close(EnumNGUIWindow.OptionsSelect.ToString());
       this.guiManager.Open(EnumNGUIWindow.OptionsGraphics.ToString(), true, false, true);
     }
-    else if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonAudio)
+    else if (_t == this.buttonAudio)
     {
       this.guiManager.Close(EnumNGUIWindow.OptionsSelect.ToString());
       this.guiManager.Open(EnumNGUIWindow.OptionsAudio.ToString(), true, false, true);
     }
-    else if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonControls)
+    else if (_t == this.buttonControls)
     {
       this.guiManager.Close(EnumNGUIWindow.OptionsSelect.ToString());
       this.guiManager.Open(EnumNGUIWindow.OptionsControls.ToString(), true, false, true);
     }
-    else if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonPlayer)
+    else if (_t == this.buttonPlayer)
     {
       this.guiManager.Close(EnumNGUIWindow.OptionsSelect.ToString());
       this.guiManager.Open(EnumNGUIWindow.OptionsPlayer.ToString(), true, false, true);
     }
-    else if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonLogoff)
+    else if (_t == this.buttonLogoff)
     {
       GameAuthData.LoginReset();
       this.guiManager.Close(EnumNGUIWindow.OptionsSelect.ToString());
@@ -80,7 +75,7 @@ public class NGuiWdwOptionsSelect : MonoBehaviour, INGuiButtonOnClick
     }
     else
     {
-      if ((UnityEngine.Object) _t != (UnityEngine.Object) this.buttonResume)
+      if (_t != this.buttonResume)
         return;
       if (GameStats.GetInt(EnumGameStats.GameState) == 2)
         GameManager.Instance.Pause(false);

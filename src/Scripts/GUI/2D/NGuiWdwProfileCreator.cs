@@ -23,30 +23,30 @@ public class NGuiWdwProfileCreator : MonoBehaviour, INGuiButtonOnClick
     this.oldWidth = Screen.width;
     this.wasFullScreen = Screen.fullScreen;
     this.guiManager = (GUIWindowManager) UnityEngine.Object.FindObjectOfType(typeof (GUIWindowManager));
-    Transform transform = NGUIWindowManager.Instance.GetWindow(EnumNGUIWindow.ProfileCreator);
+    Transform window = NGUIWindowManager.Instance.GetWindow(EnumNGUIWindow.ProfileCreator);
     GameObject original = GameObject.Find(A.WO.CC(310272));
-    if ((UnityEngine.Object) original == (UnityEngine.Object) null)
-      original = UnityEngine.Object.Instantiate((UnityEngine.Object) Resources.Load(A.WO.CC(310293)) as GameObject) as GameObject;
-    if ((UnityEngine.Object) original != (UnityEngine.Object) null)
+    if (original == null)
+      original = UnityEngine.Object.Instantiate(Resources.Load(A.WO.CC(310293)) as GameObject) as GameObject;
+    if (original != null)
     {
       this.customization.UmaBase = original;
-      ((Component) this.customization.transform).gameObject.SetActive(true);
+      this.customization.transform.gameObject.SetActive(true);
     }
-    this.buttonSave = ((Component) transform.Find(A.WO.CC(276570)).Find(A.WO.CC(275920))).transform;
-    if ((UnityEngine.Object) this.buttonSave != (UnityEngine.Object) null)
-      this.buttonSave.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonCancel = ((Component) transform.Find(A.WO.CC(276570)).Find(A.WO.CC(304932))).transform;
-    if ((UnityEngine.Object) this.buttonCancel != (UnityEngine.Object) null)
-      this.buttonCancel.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.buttonRandom = ((Component) transform.Find(A.WO.CC(276570)).Find(A.WO.CC(310308))).transform;
-    if (!((UnityEngine.Object) this.buttonRandom != (UnityEngine.Object) null))
+    this.buttonSave = window.Find(A.WO.CC(276570)).Find(A.WO.CC(275920)).transform;
+    if (this.buttonSave != null)
+      this.buttonSave.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonCancel = window.Find(A.WO.CC(276570)).Find(A.WO.CC(304932)).transform;
+    if (this.buttonCancel != null)
+      this.buttonCancel.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.buttonRandom = window.Find(A.WO.CC(276570)).Find(A.WO.CC(310308)).transform;
+    if (this.buttonRandom == null)
       return;
-    this.buttonRandom.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
+    this.buttonRandom.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
   }
 
   public void Update()
   {
-    ((Component) this.buttonSave).gameObject.SetActive(this.isValidProfile());
+    this.buttonSave.gameObject.SetActive(this.isValidProfile());
     this.checkForScreenChange();
     if (!this.checkTextures)
       return;
@@ -109,7 +109,7 @@ public class NGuiWdwProfileCreator : MonoBehaviour, INGuiButtonOnClick
 
   protected void toggleMenuItems(bool _show)
   {
-    ((Component) this.HideMenuItems[0]).gameObject.SetActive(_show);
+    this.HideMenuItems[0].gameObject.SetActive(_show);
   }
 
   public void OnGenderChanged(bool _isMale)
@@ -117,8 +117,8 @@ public class NGuiWdwProfileCreator : MonoBehaviour, INGuiButtonOnClick
     if (this.oldGender == _isMale && this.customization.IsMale == _isMale)
       return;
     this.oldGender = _isMale;
-    if ((UnityEngine.Object) this.customization.cameraTrack.target != (UnityEngine.Object) null)
-      UnityEngine.Object.Destroy((UnityEngine.Object) ((Component) this.customization.cameraTrack.target).gameObject);
+    if (this.customization.cameraTrack.target != null)
+      UnityEngine.Object.Destroy(this.customization.cameraTrack.target.gameObject);
     this.customization.IsMale = this.oldGender;
     if (NGuiWdwOptionsPlayer.isEditMode)
       this.customization.cameraTrack.target = this.customization.GenerateUMAFromProfile(this.oldGender);
@@ -129,21 +129,21 @@ public class NGuiWdwProfileCreator : MonoBehaviour, INGuiButtonOnClick
 
   public void NGuiButtonOnClick(Transform _t)
   {
-    if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonSave)
+    if (_t == this.buttonSave)
     {
       string profileName = this.uiInputProfileName.value;
-      this.profile.SaveProfile(profileName, this.customization.HairColor, this.customization.SkinColor, this.customization.EyeColor, !((UMA.SlotData) this.customization.HairSlot == (UMA.SlotData) null) ? this.customization.HairSlot.slotName : string.Empty, !((UMA.SlotData) this.customization.BeardSlot == (UMA.SlotData) null) ? this.customization.BeardSlot.slotName : string.Empty, this.customization.umaDna, this.customization.IsMale, string.Empty);
+      this.profile.SaveProfile(profileName, this.customization.HairColor, this.customization.SkinColor, this.customization.EyeColor, this.customization.HairSlot != null ? this.customization.HairSlot.slotName : string.Empty, this.customization.BeardSlot != null ? this.customization.BeardSlot.slotName : string.Empty, this.customization.umaDna, this.customization.IsMale, string.Empty);
       this.guiManager.Close(EnumNGUIWindow.ProfileCreator.ToString());
       this.guiManager.Open(EnumNGUIWindow.OptionsPlayer.ToString(), true, false, true);
     }
-    else if ((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonCancel)
+    else if (_t == this.buttonCancel)
     {
       this.guiManager.Close(EnumNGUIWindow.ProfileCreator.ToString());
       this.guiManager.Open(EnumNGUIWindow.OptionsPlayer.ToString(), true, false, true);
     }
     else
     {
-      if (!((UnityEngine.Object) _t == (UnityEngine.Object) this.buttonRandom))
+      if (_t != this.buttonRandom)
         return;
       this.customization.RandomizeColors();
       this.customization.RegenerateUMAShapes();

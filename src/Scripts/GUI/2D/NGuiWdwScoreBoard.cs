@@ -19,10 +19,10 @@ public class NGuiWdwScoreBoard : MonoBehaviour, INGuiButtonOnClick
   {
     this.guiManager = (GUIWindowManager) UnityEngine.Object.FindObjectOfType(typeof (GUIWindowManager));
     this.gameManager = (GameManager) UnityEngine.Object.FindObjectOfType(typeof (GameManager));
-    Transform transform = NGUIWindowManager.Instance.GetWindow(EnumNGUIWindow.ScoreBoard);
-    this.labelTime = ((Component) transform.Find(A.WO.CC(310333))).GetComponent<UILabel>();
-    this.labelModeName = ((Component) transform.Find(A.WO.CC(310354))).GetComponent<UILabel>();
-    this.labelList = ((Component) transform.Find(A.WO.CC(310377))).GetComponent<ScoreListMono>();
+    Transform window = NGUIWindowManager.Instance.GetWindow(EnumNGUIWindow.ScoreBoard);
+    this.labelTime = window.Find(A.WO.CC(310333)).GetComponent<UILabel>();
+    this.labelModeName = window.Find(A.WO.CC(310354)).GetComponent<UILabel>();
+    this.labelList = window.Find(A.WO.CC(310377)).GetComponent<ScoreListMono>();
     this.labelModeName.text = this.gameManager.gameStateManager.GetModeName();
   }
 
@@ -34,14 +34,14 @@ public class NGuiWdwScoreBoard : MonoBehaviour, INGuiButtonOnClick
     {
       this.modeTimeLimitNow = Utils.FastMax(GameStats.GetInt(EnumGameStats.TimeLimitThisRound), 0);
       if (this.modeTimeLimitNow > 0)
-        this.labelTime.text = string.Format(A.WO.CC(310396), (object) this.modeTimeLimitNow);
+        this.labelTime.text = string.Format(A.WO.CC(310396), this.modeTimeLimitNow);
       else
-        this.labelTime.text = string.Format(A.WO.CC(310433), (object) this.modeTimeLimitNow);
+        this.labelTime.text = string.Format(A.WO.CC(310433), this.modeTimeLimitNow);
     }
     if (!this.gameManager.gameStateManager.IsGameStarted() || GameStats.GetInt(EnumGameStats.GameState) == 0 || !this.updateTimer.HasPassed())
       return;
     this.updateTimer.ResetAndRestart();
-    this.players = this.gameManager.World.Players.dict.Values.OrderByDescending<EntityPlayer, int>((Func<EntityPlayer, int>) (a => a.Score)).ToList<EntityPlayer>();
+    this.players = this.gameManager.World.Players.dict.Values.OrderByDescending(a => a.Score).ToList();
     this.labelList.UpdatePlayerRows(this.players);
   }
 
@@ -57,7 +57,7 @@ public class NGuiWdwScoreBoard : MonoBehaviour, INGuiButtonOnClick
   {
     this.labelTime.text = string.Empty;
     if (!GameManager.IsDedicatedServer && GameStats.GetInt(EnumGameStats.GameState) == 2)
-      ((Component) this).gameObject.GetComponent<AudioSource>().Play();
+      this.gameObject.GetComponent<AudioSource>().Play();
     this.modeTimeLimitNow = int.MaxValue;
   }
 

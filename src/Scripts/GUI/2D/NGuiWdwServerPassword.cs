@@ -15,19 +15,19 @@ public class NGuiWdwServerPassword : MonoBehaviour, INGuiButtonOnClick
   protected void Awake()
   {
     this.guiManager = (GUIWindowManager) UnityEngine.Object.FindObjectOfType(typeof (GUIWindowManager));
-    this.btnSubmit = ((Component) this).transform.Find(A.WO.CC(299354));
-    this.btnSubmit.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.btnCancel = ((Component) this).transform.Find(A.WO.CC(299381));
-    this.btnCancel.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = (INGuiButtonOnClick) this;
-    this.pnlMessageDefault = ((Component) this).transform.Find(A.WO.CC(299744));
-    this.pnlMessageBad = ((Component) this).transform.Find(A.WO.CC(299769));
-    this.uiInput = ((Component) ((Component) this).transform.Find(A.WO.CC(299686))).GetComponent<UIInput>();
+    this.btnSubmit = this.transform.Find(A.WO.CC(299354));
+    this.btnSubmit.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.btnCancel = this.transform.Find(A.WO.CC(299381));
+    this.btnCancel.GetComponent<NGuiButtonOnClickHandler>().OnClickDelegate = this;
+    this.pnlMessageDefault = this.transform.Find(A.WO.CC(299744));
+    this.pnlMessageBad = this.transform.Find(A.WO.CC(299769));
+    this.uiInput = this.transform.Find(A.WO.CC(299686)).GetComponent<UIInput>();
   }
 
   public void NGuiButtonOnClick(Transform _t)
   {
     this.guiManager.Close(EnumNGUIWindow.ServerPassword.ToString());
-    if ((UnityEngine.Object) _t == (UnityEngine.Object) this.btnSubmit)
+    if (_t == this.btnSubmit)
     {
       string str = this.uiInput.value;
       this.uiInput.value = string.Empty;
@@ -35,7 +35,7 @@ public class NGuiWdwServerPassword : MonoBehaviour, INGuiButtonOnClick
     }
     else
     {
-      if (!((UnityEngine.Object) _t == (UnityEngine.Object) this.btnCancel))
+      if (_t != this.btnCancel)
         return;
       this.uiInput.value = string.Empty;
       this.onCancelDelegate();
@@ -48,13 +48,13 @@ public class NGuiWdwServerPassword : MonoBehaviour, INGuiButtonOnClick
     this.onCancelDelegate = _onCancelDelegate;
     if (_badPassword)
     {
-      ((Component) this.pnlMessageDefault).gameObject.SetActive(false);
-      ((Component) this.pnlMessageBad).gameObject.SetActive(true);
+      this.pnlMessageDefault.gameObject.SetActive(false);
+      this.pnlMessageBad.gameObject.SetActive(true);
     }
     else
     {
-      ((Component) this.pnlMessageDefault).gameObject.SetActive(true);
-      ((Component) this.pnlMessageBad).gameObject.SetActive(false);
+      this.pnlMessageDefault.gameObject.SetActive(true);
+      this.pnlMessageBad.gameObject.SetActive(false);
     }
     this.uiInput.value = _currentPwd;
     this.uiInput.isSelected = true;
