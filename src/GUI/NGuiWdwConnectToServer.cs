@@ -111,10 +111,10 @@ public class NGuiWdwConnectToServer : MonoBehaviour, IGamePrefsChangedListener, 
 	{
 		this.mainLogo.gameObject.SetActive(true);
 		GamePrefs.RemoveChangeListener(this);
-		int num;
-		if (int.TryParse(this.serverPortInput.value, out num))
+		int port;
+		if (int.TryParse(this.serverPortInput.value, out port))
 		{
-			GamePrefs.Set(EnumGamePrefs.ConnectToServerPort, num);
+			GamePrefs.Set(EnumGamePrefs.ConnectToServerPort, port);
 		}
 	}
 

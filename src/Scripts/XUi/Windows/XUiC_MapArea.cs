@@ -20,7 +20,7 @@ public class XUiC_MapArea : XUiController
 
 	private int iconSize = 50;
 
-	private Vector2i screenPosition = new Vector2i(356, 356);
+	private Vector2i screenPosition = new Vector2i(MAPSIZE / 2, MAPSIZE / 2);
 
 	private Color32[][] maskLayerPixels = new Color32[5][];
 
@@ -102,10 +102,6 @@ public class XUiC_MapArea : XUiController
 
 	private Vector3 rightClickMousePosition = Vector3.zero;
 
-	public XUiC_MapArea()
-	{
-	}
-
 	public override void Init()
 	{
 		base.Init();
@@ -133,7 +129,7 @@ public class XUiC_MapArea : XUiController
 		Transform panTransform = GetChildById(A.WO.CC(235093)).ViewComponent.UiTransform;
 		UIPanel panel = panTransform.gameObject.AddComponent<UIPanel>();
 		panel.clipping = UIDrawCall.Clipping.SoftClip;
-		panel.baseClipRegion = new Vector4(356f, -356f, 712f, 712f);
+		panel.baseClipRegion = new Vector4(MAPSIZE / 2f, -MAPSIZE / 2f, MAPSIZE, MAPSIZE);
 		panel.sortingOrder = 1;
 		mapAreaPanTransform = GetChildById(A.WO.CC(235093)).ViewComponent.UiTransform;
 		XUiController mapArea = GetChildById(A.WO.CC(235120));
@@ -401,13 +397,13 @@ public class XUiC_MapArea : XUiController
 
 	private void setMaskVars()
 	{
-		float border = ((float)MAPSIZE_X - (float)VIEWAREASIZE * currentZoomFactor) / 2f;
-		float scale = (float)VIEWAREASIZE * currentZoomFactor / (float)MAPSIZE_X;
-		float offsetX = (border + (mapViewPosition.x - mapTextureCenter.x)) / (float)MAPSIZE_X;
-		float offsetY = (border + (mapViewPosition.y - mapTextureCenter.y)) / (float)MAPSIZE_X;
+		float border = (MAPSIZE_X - VIEWAREASIZE * currentZoomFactor) / 2f;
+		float scale = VIEWAREASIZE * currentZoomFactor / MAPSIZE_X;
+		float offsetX = (border + (mapViewPosition.x - mapTextureCenter.x)) / MAPSIZE_X;
+		float offsetY = (border + (mapViewPosition.y - mapTextureCenter.y)) / MAPSIZE_X;
 		Shader.SetGlobalVector(A.WO.CC(235671), new Vector4(offsetX, offsetY, scale, scale));
-		offsetX = (border + mapViewPosition.x) / (float)MAPSIZE_X;
-		offsetY = (border + mapViewPosition.y) / (float)MAPSIZE_X;
+		offsetX = (border + mapViewPosition.x) / MAPSIZE_X;
+		offsetY = (border + mapViewPosition.y) / MAPSIZE_X;
 		Shader.SetGlobalVector(A.WO.CC(235710), new Vector4(offsetX, offsetY, scale, scale));
 	}
 
@@ -416,7 +412,7 @@ public class XUiC_MapArea : XUiController
 		Vector2 delta = _e.MousePositionDelta;
 		float pixelRatio = XUi.GetPixelRatioFactor();
 		mapViewPosition -= delta * pixelRatio * WINDOW2MAP * currentZoomFactor;
-		mapViewPosition = (Vector2)GameManager.Instance.World.ClampToValidWorldPosForMap(mapViewPosition);
+		mapViewPosition = GameManager.Instance.World.ClampToValidWorldPosForMap(mapViewPosition);
 		bool moved = false;
 		while (mapTextureCenter.x - mapViewPosition.x >= 16f)
 		{
@@ -501,7 +497,7 @@ public class XUiC_MapArea : XUiController
 		for (int i = 0; i < _objects.Count; i++)
 		{
 			MapObject mapObject = _objects[i];
-			long key = (long)(int)mapObject.type << 32 | mapObject.key;
+			long key = (long)mapObject.type << 32 | mapObject.key;
 			if (!mapObject.IsMapIconEnabled())
 			{
 				continue;
@@ -533,14 +529,14 @@ public class XUiC_MapArea : XUiController
 			float scale = getMapScaleRatio();
 			sprite = iconObject.transform.FindChild(A.WO.CC(69069)).GetComponent<UISprite>();
 			Vector3 iconScale = mapObject.GetMapIconScale() * scale;
-			sprite.width = (int)((float)iconSize * iconScale.x);
-			sprite.height = (int)((float)iconSize * iconScale.y);
+			sprite.width = (int)(iconSize * iconScale.x);
+			sprite.height = (int)(iconSize * iconScale.y);
 			sprite.color = mapObject.GetMapIconColor();
 			sprite.gameObject.transform.localEulerAngles = new Vector3(0f, 0f, -mapObject.GetRotation().y);
 			iconObject.transform.localPosition = mapToScreenPos(mapObject.GetPosition());
 			if (mapObject.IsCenterOnLeftBottomCorner())
 			{
-				iconObject.transform.localPosition += new Vector3((float)(sprite.width / 2), (float)(sprite.height / 2), 0f);
+				iconObject.transform.localPosition += new Vector3(sprite.width / 2, sprite.height / 2, 0f);
 			}
 			if (_checkForSelection)
 			{
@@ -606,12 +602,12 @@ public class XUiC_MapArea : XUiController
 
 	private Vector3 mapToScreenPos(Vector3 _inMapPos)
 	{
-		return new Vector3((_inMapPos.x - mapViewPosition.x) * MAP2WINDOW / currentZoomFactor + (float)screenPosition.x, (_inMapPos.z - mapViewPosition.y) * MAP2WINDOW / currentZoomFactor - (float)screenPosition.y, 0f);
+		return new Vector3((_inMapPos.x - mapViewPosition.x) * MAP2WINDOW / currentZoomFactor + screenPosition.x, (_inMapPos.z - mapViewPosition.y) * MAP2WINDOW / currentZoomFactor - screenPosition.y, 0f);
 	}
 
 	private Vector3 unAdjustMouseToMapArea(Vector3 _mousePos)
 	{
-		Vector3 pos = new Vector3((_mousePos.x - (float)(Screen.width / 2)) * XUi.GetPixelRatioFactor(), (_mousePos.y - (float)(Screen.height / 2)) * XUi.GetPixelRatioFactor(), 0f);
+		Vector3 pos = new Vector3((_mousePos.x - Screen.width / 2) * XUi.GetPixelRatioFactor(), (_mousePos.y - Screen.height / 2) * XUi.GetPixelRatioFactor(), 0f);
 		pos.x += 217f;
 		pos.y -= 362f;
 		pos.y = -pos.y;
@@ -621,7 +617,7 @@ public class XUiC_MapArea : XUiController
 	private Vector3 screenToMapPos(Vector3 _screenPos)
 	{
 		Vector3 pos = unAdjustMouseToMapArea(_screenPos);
-		return new Vector3((pos.x - (float)screenPosition.x) / MAP2WINDOW * currentZoomFactor + mapViewPosition.x, 0f, -(pos.y - (float)screenPosition.y) / MAP2WINDOW * currentZoomFactor + mapViewPosition.y);
+		return new Vector3((pos.x - screenPosition.x) / MAP2WINDOW * currentZoomFactor + mapViewPosition.x, 0f, -(pos.y - screenPosition.y) / MAP2WINDOW * currentZoomFactor + mapViewPosition.y);
 	}
 
 	private void teleportToPosition(Vector3 _mousePos)
@@ -737,9 +733,9 @@ public class XUiC_MapArea : XUiController
 	{
 		int x = (int)_worldPos.x;
 		int z = (int)_worldPos.z;
-		mapTextureCenter = new Vector2((float)(World.toChunkXZ(x - MAPSIZE_X / 2) * 16 + MAPSIZE_X / 2), (float)(World.toChunkXZ(z - MAPSIZE_X / 2) * 16 + MAPSIZE_X / 2));
+		mapTextureCenter = new Vector2(World.toChunkXZ(x - MAPSIZE_X / 2) * 16 + MAPSIZE_X / 2, World.toChunkXZ(z - MAPSIZE_X / 2) * 16 + MAPSIZE_X / 2);
 		mapViewPosition = mapTextureCenter;
-		mapViewPosition = (Vector2)GameManager.Instance.World.ClampToValidWorldPosForMap(mapViewPosition);
+		mapViewPosition = GameManager.Instance.World.ClampToValidWorldPosForMap(mapViewPosition);
 		fullUpdateMap();
 	}
 

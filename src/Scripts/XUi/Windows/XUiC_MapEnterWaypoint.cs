@@ -2,10 +2,6 @@ public class XUiC_MapEnterWaypoint : XUiController
 {
 	private XUiC_TextInput textInput;
 
-	public XUiC_MapEnterWaypoint()
-	{
-	}
-
 	public override void Init()
 	{
 		base.Init();
