@@ -43,10 +43,10 @@ namespace RWG2.HubGenerators
             pathWidth = (hubCell.HubRule.PathRadius * 2);
             pathMaterial = hubCell.HubRule.PathMaterial;
             BoundingBox = new Rect(
-                position.x - (float)(hubSizeInCityBlocks.x * blockSize.x) - hubCell.HubRule.PathRadius,
-                position.y - (float)(hubSizeInCityBlocks.y * blockSize.y) - hubCell.HubRule.PathRadius,
-                (float)(hubSizeInCityBlocks.x * blockSize.x * 2) + pathWidth,
-                (float)(hubSizeInCityBlocks.y * blockSize.y * 2) + pathWidth);
+                position.x - hubSizeInCityBlocks.x * blockSize.x - hubCell.HubRule.PathRadius,
+                position.y - hubSizeInCityBlocks.y * blockSize.y - hubCell.HubRule.PathRadius,
+                hubSizeInCityBlocks.x * blockSize.x * 2 + pathWidth,
+                hubSizeInCityBlocks.y * blockSize.y * 2 + pathWidth);
 
             float fMinHeight = 255;
             float fMaxHeight = -255;
@@ -147,13 +147,13 @@ namespace RWG2.HubGenerators
             var rndForSide = new Random(seed + mainStreet.BoundingBox.center.GetHashCode());
             var rndForNeighbor = new Random(seed + mainStreet.BoundingBox.center.GetHashCode() + 1);
 
-            Vector2 lotSize =
+            Vector2 roadMidPoint =
                 (mainStreet.Points[0].Point + mainStreet.Points[mainStreet.Points.Count - 1].Point) / 2f;
-            lotSize = new Vector2((int)lotSize.x, (int)lotSize.y);
+            roadMidPoint = new Vector2((int)roadMidPoint.x, (int)roadMidPoint.y);
 
 
 
-            Vector3i loteSize = Vector3i.zero;
+            Vector3i lotSize = Vector3i.zero;
             bool wasFourBlocked = false;
 
 
@@ -188,7 +188,7 @@ namespace RWG2.HubGenerators
                 nextSeedTest *= 0.75f;
                 
                 var offset = cornerOffset[i];
-                var prefabRule = prefabSpawnRule.GetRandomPrefab(lotSize + offset, HubCell.TownshipType.Rural,
+                var prefabRule = prefabSpawnRule.GetRandomPrefab(roadMidPoint + offset, HubCell.TownshipType.Rural,
                     HubCell.LotType.Any,
                     string.Empty);
                if (prefabRule == null)
@@ -197,21 +197,21 @@ namespace RWG2.HubGenerators
                }
                 var prefabName = prefabRule.Name;
                 var prefab = RWGRules.Instance.GetPrefab(prefabName);
-                loteSize = prefab.size;
+                lotSize = prefab.size;
 
 
 
 
                 if (prefab.rotationToFaceNorth == 1 || prefab.rotationToFaceNorth == 3)
                 {
-                    loteSize = new Vector3i(prefab.size.z, prefab.size.y, prefab.size.x);
+                    lotSize = new Vector3i(prefab.size.z, prefab.size.y, prefab.size.x);
                 }
 
                 offset = cornerOffset[i];
-                high = new Vector2(loteSize.x, loteSize.z);
+                high = new Vector2(lotSize.x, lotSize.z);
 
 
-                generateSingleLot(_worldHeight, prefabName, loteSize, lotSize, offset, padding, i);
+                generateSingleLot(_worldHeight, prefabName, lotSize, roadMidPoint, offset, padding, i);
             }
 
         }
@@ -233,7 +233,7 @@ namespace RWG2.HubGenerators
             lot.PrefabName = prefabName;
 
 
-            Vector3i prefabSize2 = prefabSize;
+            Vector3i rotatedPrefabSize = prefabSize;
 
 
             if (offset.y > 0)
@@ -248,24 +248,24 @@ namespace RWG2.HubGenerators
             if (offset.x > 0)
             {
                 lot.RoadDirection = 3;
-                prefabSize2 = new Vector3i(prefabSize.z, prefabSize.y, prefabSize.x);
+                rotatedPrefabSize = new Vector3i(prefabSize.z, prefabSize.y, prefabSize.x);
             }
             else if (offset.x < 0)
             {
                 lot.RoadDirection = 1;
-                prefabSize2 = new Vector3i(prefabSize.z, prefabSize.y, prefabSize.x);
+                rotatedPrefabSize = new Vector3i(prefabSize.z, prefabSize.y, prefabSize.x);
             }
 
 
 
             var cornerOffset = new[]{
                 offset,
-                offset + new Vector2(0, -(prefabSize2.z)),
-                offset + new Vector2(-(prefabSize2.x), 0),
-                offset + new Vector2(-(prefabSize2.x), -(prefabSize2.z))
+                offset + new Vector2(0, -(rotatedPrefabSize.z)),
+                offset + new Vector2(-(rotatedPrefabSize.x), 0),
+                offset + new Vector2(-(rotatedPrefabSize.x), -(rotatedPrefabSize.z))
                 };
 
-            lot.Area = RectAreaOfLOT(centerOfRoadMidPoint + cornerOffset[index], prefabSize2, padding);
+            lot.Area = RectAreaOfLOT(centerOfRoadMidPoint + cornerOffset[index], rotatedPrefabSize, padding);
             lot.Height = _worldHeight;
             lot.FlattenGround = true;
             lots.Add(lot);
@@ -311,7 +311,7 @@ namespace RWG2.HubGenerators
         public override void Read(BinaryReader _br)
         {
             base.Read(_br);
-            var blocksCount = _br.ReadInt32(); ;
+            var blocksCount = _br.ReadInt32();
             blocks = new List<HubCell.Lot>();
             for (int i = 0; i < blocksCount; i++)
             {

@@ -88,10 +88,10 @@ namespace RWG2.HubGenerators
 
         private void Generate()
         {
-            Vector2 vector2_1 = new Vector2((float)(int)((float)this.Sockets.GetLength(0) / 2.0), (float)(int)((float)this.Sockets.GetLength(1) / 2.0));
-            Vector2 vector2_2 = new Vector2(0.0f, (float)(int)((float)this.Sockets.GetLength(1) / 2.0));
-            this.hubExitPoints.Add(new Vector3(this.Sockets[(int)vector2_1.x, (int)vector2_1.y].Position.x, (float)(this.Height - (RWGRules.Instance.CurrentTerrainGenerator.BaseHeight - 1)), this.Sockets[(int)vector2_1.x, (int)vector2_1.y].Position.y));
-            this.hubExitPoints.Add(new Vector3(this.Sockets[(int)vector2_2.x, (int)vector2_2.y].Position.x, (float)(this.Height - (RWGRules.Instance.CurrentTerrainGenerator.BaseHeight - 1)), this.Sockets[(int)vector2_2.x, (int)vector2_2.y].Position.y));
+            Vector2 centerSocket = new Vector2(this.Sockets.GetLength(0) / 2, this.Sockets.GetLength(1) / 2);
+            Vector2 edgeSocket = new Vector2(0f, this.Sockets.GetLength(1) / 2);
+            this.hubExitPoints.Add(new Vector3(this.Sockets[(int)centerSocket.x, (int)centerSocket.y].Position.x, this.Height - (RWGRules.Instance.CurrentTerrainGenerator.BaseHeight - 1), this.Sockets[(int)centerSocket.x, (int)centerSocket.y].Position.y));
+            this.hubExitPoints.Add(new Vector3(this.Sockets[(int)edgeSocket.x, (int)edgeSocket.y].Position.x, this.Height - (RWGRules.Instance.CurrentTerrainGenerator.BaseHeight - 1), this.Sockets[(int)edgeSocket.x, (int)edgeSocket.y].Position.y));
         }
     }
 }
