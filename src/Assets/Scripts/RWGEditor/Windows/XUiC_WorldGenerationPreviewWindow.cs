@@ -437,11 +437,11 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
     private Color ConvertToColor(uint color)
     {
         byte a = (byte)(color >> 24);
-        byte g = (byte)(color >> 16);
-        byte b = (byte)(color >> 8);
-        byte r = (byte)color;
+        byte r = (byte)(color >> 16);
+        byte g = (byte)(color >> 8);
+        byte b = (byte)color;
 
-        return new Color32(g, b, r, 255);
+        return new Color32(r, g, b, 255);
     }
     
     #region window events
@@ -546,7 +546,7 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
 
             for (int i = 0; i < PathList.Count; i++)
             {
-                bool pass = m.SetPass(0);
+                m.SetPass(0);
                 GL.Begin(GL.LINES);
 
                 GL.Color(Color.magenta);
@@ -581,7 +581,7 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
             
             for (int i = 0; i < PathList.Count; i++)
             {
-                bool pass = m.SetPass(0);
+                m.SetPass(0);
                 GL.Begin(GL.LINES);
 
                 GL.Color(PathList[i] is PathFoot ? Color.yellow : Color.white);
@@ -616,7 +616,7 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
             
             for (int i = 0; i < Lots.Count; i++)
             {
-                bool pass = m.SetPass(0);
+                m.SetPass(0);
                 GL.Begin(GL.LINES);
                 Color color = Color.green;
 
@@ -659,7 +659,7 @@ public class XUiC_WorldGenerationPreviewWindow : XUiController
                     PathNodes[i].BlockedType == BlockedType.Lot)
                     continue;
                 
-                bool pass = m.SetPass(0);
+                m.SetPass(0);
                 GL.Begin(GL.LINES);
                 Color color = Color.green;
                 switch (PathNodes[i].BlockedType)
