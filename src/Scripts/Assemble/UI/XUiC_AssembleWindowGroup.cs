@@ -57,16 +57,15 @@ public class XUiC_AssembleWindowGroup : XUiController
 			GameManager.Instance.windowManager.Close(XUiC_DisassembleWindowGroup.ID);
 		}
 
-		XUiC_ItemInfoWindow itemInfoWindow = (XUiC_ItemInfoWindow)XUi.Instance.GetChildByType<XUiC_ItemInfoWindow>();
 		XUi.Instance.AssembleItem.CurrentItemStackController.Selected = true;
 	}
 
 	public override void OnClose() {
 		base.OnClose();
-		var xuim_AssembleItem = XUi.Instance.AssembleItem;
-		xuim_AssembleItem.CurrentItem = null;
-		xuim_AssembleItem.CurrentItemStackController = null;
-		Coroutine p = GameManager.Instance.StartCoroutine(showCraftingLater());
+		var assembleItem = XUi.Instance.AssembleItem;
+		assembleItem.CurrentItem = null;
+		assembleItem.CurrentItemStackController = null;
+		GameManager.Instance.StartCoroutine(showCraftingLater());
 	}
 
 	protected IEnumerator showCraftingLater() {

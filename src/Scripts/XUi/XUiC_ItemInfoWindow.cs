@@ -1,3 +1,0 @@
-public class XUiC_ItemInfoWindow : XUiController
-{
-}
